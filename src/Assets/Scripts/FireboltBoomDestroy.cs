@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class FireboltBoomDestroy : MonoBehaviour {
+	
+	void Start() {
+		Destroy(gameObject, 2);
+	}
+}

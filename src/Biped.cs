@@ -1,0 +1,6 @@
+using UnityEngine;
+
+// define a bipedal rig
+public class @Biped : MonoBehaviour
+{
+}

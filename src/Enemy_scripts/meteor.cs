@@ -1,0 +1,22 @@
+using UnityEngine;
+
+public class Meteor : MonoBehaviour {
+
+	public static Meteor Instance;
+
+	void Awake()
+	{
+		Instance = this;
+	}
+
+	void OnCollisionEnter(){
+		Destroy(this.gameObject);
+		MeteorSpawn.Instance.meteorPresent = false;
+	}
+
+	void Update () {
+
+		rigidbody.AddForce(0, -100, 0);
+
+	}
+}

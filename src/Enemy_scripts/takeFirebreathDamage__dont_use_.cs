@@ -1,0 +1,23 @@
+using UnityEngine;
+
+public class takeFirebreathDamage : MonoBehaviour {
+
+	public Transform firebreathPoint;
+	public int range;
+
+	// Use this for initialization
+	void Start () {
+		range = 7;
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		float tempDistance = Vector3.Distance(firebreathPoint.position, transform.position);
+		if (tempDistance > range ){
+			
+		}
+	}
+
+
+}
