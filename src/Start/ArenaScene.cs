@@ -98,6 +98,7 @@ public static class ArenaScene {
 		Scenes.Fill(go.AddComponent<tornadoSpawn>());
 		Scenes.Fill(go.AddComponent<pillarSpawn>());
 		Scenes.Fill(go.AddComponent<meltdownSpell>());
+		ArenaSpells.Build(go);
 		return go;
 	}
 
@@ -156,6 +157,7 @@ public static class ArenaScene {
 		Transform flame = Scenes.Make("flameSpot", new Vector3(0, 0, 3), tank.transform).transform;
 		parts["tank"] = Enemy<EnemyTank>(tank, "Tank_XP_text", "Tank_Credit_text", enemy);
 		tank.GetComponent<EnemyTank>().enchantSpot = flame;
+		ArenaEvents.Build(parts, enemy);
 		Scenes.Set(go.AddComponent<ArenaMaster>(), parts);
 	}
 

@@ -10,6 +10,8 @@ public static class Scenes {
 			return;
 		Engine.AddScene("2", MenuScene.Build);
 		Engine.AddScene("arena", ArenaScene.Build);
+		Engine.AddScene("defense", DefenseScene.Build);
+		Engine.AddScene("test", TestScene.Build);
 	}
 
 	public static GameObject Make (string name, Vector3 position, Transform parent = null) {

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public static class ArenaSpells {
+
+	public static void Build (GameObject player) {
+	}
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public static class TestScene {
+
+	public static void Build () {
+		ArenaScene.Build();
+	}
+}
