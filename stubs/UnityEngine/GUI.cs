@@ -1,5 +1,5 @@
 // Stand-in for Unity's engine: immediate-mode GUI. Each control is recorded for the frame (kind, text or
-// texture, rect on the screen); a click from the headless player makes the first button under it return true.
+// texture, rect on the screen); a click from the headless player makes the first button under it return true when the mouse goes up.
 using System.Collections.Generic;
 using System.Linq;
 
@@ -38,22 +38,38 @@ namespace UnityEngine
 		public static List<Control> drawn = new List<Control>();
 		static List<Control> drawing = new List<Control>();
 		static Stack<Vector2> offsets = new Stack<Vector2>();
+		static Stack<Rect> clips = new Stack<Rect>();
 		static Vector2? click;
 		public static Color color = Color.white;
 		public static int depth;
 
 		internal static Vector2 Offset { get { return offsets.Count == 0 ? Vector2.zero : offsets.Peek(); } }
 
-		internal static void Reset() { drawn.Clear(); drawing.Clear(); offsets.Clear(); click = null; }
-		internal static void BeginFrame() { drawing = new List<Control>(); offsets.Clear(); }
+		internal static void Reset() { drawn.Clear(); drawing.Clear(); offsets.Clear(); clips.Clear(); click = null; }
+		internal static void BeginFrame() { drawing = new List<Control>(); offsets.Clear(); clips.Clear(); }
 		internal static void EndFrame() { drawn = drawing; click = null; }
 		public static void Click(float x, float y) { click = new Vector2(x, y); }
 
 		static Rect Record(string kind, string text, Rect position)
 		{
-			Rect r = new Rect(position.x + Offset.x, position.y + Offset.y, position.width, position.height);
-			drawing.Add(new Control { kind = kind, text = text, rect = r });
+			Rect r = Clip(new Rect(position.x + Offset.x, position.y + Offset.y, position.width, position.height));
+			if (r.width > 0 && r.height > 0) drawing.Add(new Control { kind = kind, text = text, rect = r });
 			return r;
+		}
+
+		static Rect Clip(Rect r)
+		{
+			if (clips.Count == 0) return r;
+			Rect c = clips.Peek();
+			float x = System.Math.Max(r.x, c.x), y = System.Math.Max(r.y, c.y);
+			return new Rect(x, y, System.Math.Min(r.x + r.width, c.x + c.width) - x, System.Math.Min(r.y + r.height, c.y + c.height) - y);
+		}
+
+		static void Push(Rect position, Vector2 scroll)
+		{
+			Rect r = new Rect(position.x + Offset.x, position.y + Offset.y, position.width, position.height);
+			clips.Push(Clip(r));
+			offsets.Push(new Vector2(r.x, r.y) - scroll);
 		}
 
 		static string Name(Texture t) { return t == null ? "null" : t.name; }
@@ -98,14 +114,14 @@ namespace UnityEngine
 			return selected;
 		}
 
-		public static void BeginGroup(Rect position) { offsets.Push(Offset + new Vector2(position.x, position.y)); }
-		public static void EndGroup() { offsets.Pop(); }
+		public static void BeginGroup(Rect position) { Push(position, Vector2.zero); }
+		public static void EndGroup() { offsets.Pop(); clips.Pop(); }
 
 		public static Vector2 BeginScrollView(Rect position, Vector2 scrollPosition, Rect viewRect, bool alwaysShowHorizontal, bool alwaysShowVertical)
 		{
-			offsets.Push(Offset + new Vector2(position.x, position.y) - scrollPosition);
+			Push(position, scrollPosition);
 			return scrollPosition;
 		}
-		public static void EndScrollView() { offsets.Pop(); }
+		public static void EndScrollView() { offsets.Pop(); clips.Pop(); }
 	}
 }

@@ -70,10 +70,10 @@ namespace UnityEngine
 				y = c.rect.center.y;
 			}
 			Input.MoveMouse(x, Screen.height - y);
-			GUI.Click(x, y);
 			Input.SetKey("mouse 0", true);
 			Engine.Frame();
 			Input.SetKey("mouse 0", false);
+			GUI.Click(x, y);
 			Engine.Frame();
 		}
 
