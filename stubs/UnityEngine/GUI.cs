@@ -1,5 +1,6 @@
 // Stand-in for Unity's engine: immediate-mode GUI. Each control is recorded for the frame (kind, text or
-// texture, rect on the screen); a click from the headless player makes the first button under it return true when the mouse goes up.
+// texture, rect on the screen); a click from the headless player makes the first button under it return true
+// when the mouse goes up.
 using System.Collections.Generic;
 using System.Linq;
 
