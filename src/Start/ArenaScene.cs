@@ -62,7 +62,7 @@ public static class ArenaScene {
 			cylinder.AddComponent<ParticleSystem>();
 		}
 
-		Player player = Scenes.Fill(go.AddComponent<Player>());
+		Player player = Scenes.Fill(Scenes.Make("playerStats", go.transform.position, go.transform).AddComponent<Player>());
 		player.deathExplosion = Scenes.Boom("deathExplosion");
 		player.levelUpEffect = Scenes.Boom("levelUpEffect");
 		player.levelUpEffectSpawn = go.transform;
@@ -127,7 +127,6 @@ public static class ArenaScene {
 		achievements.height = 100;
 		go.AddComponent<combo>();
 		audioClass music = Scenes.Fill(go.AddComponent<audioClass>());
-		music.music = go.AddComponent<AudioSource>();
 		music.music.clip = music.combatMusic;
 		music.music.Play();
 	}

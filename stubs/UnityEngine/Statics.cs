@@ -60,6 +60,8 @@ namespace UnityEngine
 
 		public static void SetInt(string key, int value)
 		{
+			string old;
+			if (values.TryGetValue(key, out old) && old == value.ToString()) return;
 			values[key] = value.ToString();
 			File.WriteAllLines(Path, values.Select(p => p.Key + "=" + p.Value));
 		}
