@@ -972,7 +972,7 @@ public partial class UI : MonoBehaviour {
                         firebreathPizzaSlice.Instance.mouseAbovePizzaSlice = true;
 
 
-                        GUI.Box(new Rect(PerkMousePosition.x + 10, PerkMousePosition.y + 10, 200, 250), UpdateTooltips("firebreath", PlayerPref.Instance.sprintLevel), tooltip);
+                        GUI.Box(new Rect(PerkMousePosition.x + 10, PerkMousePosition.y + 10, 200, 250), UpdateTooltips("firebreath", PlayerPref.Instance.firebreathLevel), tooltip);
                     } else {
                         firebreathPizzaSlice.Instance.mouseAbovePizzaSlice = false;
                     }
@@ -993,7 +993,7 @@ public partial class UI : MonoBehaviour {
                         plasmaPizzaSlice.Instance.mouseAbovePizzaSlice = true;
 
 
-                        GUI.Box(new Rect(PerkMousePosition.x + 10, PerkMousePosition.y + 10, 200, 300), UpdateTooltips("plasma", PlayerPref.Instance.sprintLevel), tooltip);
+                        GUI.Box(new Rect(PerkMousePosition.x + 10, PerkMousePosition.y + 10, 200, 300), UpdateTooltips("plasma", PlayerPref.Instance.plasmaLevel), tooltip);
                     } else {
                         plasmaPizzaSlice.Instance.mouseAbovePizzaSlice = false;
                     }
@@ -1014,7 +1014,7 @@ public partial class UI : MonoBehaviour {
                         tornadoPizzaSlice.Instance.mouseAbovePizzaSlice = true;
 
 
-                        GUI.Box(new Rect(PerkMousePosition.x + 10, PerkMousePosition.y + 10, 200, 220), UpdateTooltips("tornado", PlayerPref.Instance.sprintLevel), tooltip);
+                        GUI.Box(new Rect(PerkMousePosition.x + 10, PerkMousePosition.y + 10, 200, 220), UpdateTooltips("tornado", PlayerPref.Instance.tornadoLevel), tooltip);
                     } else {
                         tornadoPizzaSlice.Instance.mouseAbovePizzaSlice = false;
                     }
