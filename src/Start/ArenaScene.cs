@@ -94,9 +94,9 @@ public static class ArenaScene {
 		Scenes.Fill(go.AddComponent<MeteorSpawn>());
 		Scenes.Fill(go.AddComponent<Sprint>());
 		Scenes.Fill(go.AddComponent<Firebreath>()).firebreathCube = Scenes.Make("firebreathCube", go.transform.position + new Vector3(0, 0, 5), go.transform).transform;
-		Scenes.Fill(go.AddComponent<plasmaballSpawn>());
+		Scenes.Fill(spawn.AddComponent<plasmaballSpawn>());
 		Scenes.Fill(go.AddComponent<tornadoSpawn>());
-		Scenes.Fill(go.AddComponent<pillarSpawn>());
+		Scenes.Fill(Scenes.Make("pillarSpawn", go.transform.position + new Vector3(0, -30, 0), go.transform).AddComponent<pillarSpawn>());
 		Scenes.Fill(go.AddComponent<meltdownSpell>());
 		ArenaSpells.Build(go);
 		return go;
