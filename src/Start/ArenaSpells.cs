@@ -59,6 +59,12 @@ public static class ArenaSpells {
 		return Scenes.Make(name, parent.transform.TransformPoint(local), parent.transform).transform;
 	}
 
+	static Transform Aim (string name, float angle, Vector3 offset, GameObject parent) {
+		Transform point = Point(name, Quaternion.Euler(0, angle, 0) * offset, parent);
+		point.rotation = Quaternion.Euler(0, angle, 0);
+		return point;
+	}
+
 	static Transform Bolt (string name) {
 		GameObject go = Scenes.Model(name, Vector3.zero);
 		Scenes.Body<SphereCollider>(go, new Vector3(0.3f, 0, 0));
@@ -80,28 +86,28 @@ public static class ArenaSpells {
 		return Scenes.Prefab(go);
 	}
 
-	static Transform Plasma<T> (string name, float radius, Transform bolt) where T : Component {
+	static GameObject Ball (string name, float radius) {
 		GameObject go = Scenes.Make(name, Vector3.zero);
 		Scenes.Body<SphereCollider>(go, new Vector3(radius, 0, 0)).isTrigger = true;
 		Scenes.Moving(go, false);
+		return go;
+	}
+
+	static Transform Plasma<T> (string name, float radius, Transform bolt) where T : Component {
+		GameObject go = Ball(name, radius);
 		Dictionary<string, object> parts = new Dictionary<string, object>();
 		parts["boom"] = Scenes.Boom("boom");
 		parts["bigboom"] = Scenes.Boom("bigboom");
 		parts["bolt"] = bolt;
 		parts["plasmaBallModel"] = Scenes.Model(name + "Model", Vector3.zero, go.transform).transform;
-		for (int i = 1; i <= 4; i++) {
-			Transform emit = Scenes.Make("emit" + i, Quaternion.Euler(0, i * 90, 0) * new Vector3(0, 0, 2), go.transform).transform;
-			emit.rotation = Quaternion.Euler(0, i * 90, 0);
-			parts["emit" + i] = emit;
-		}
+		for (int i = 1; i <= 4; i++)
+			parts["emit" + i] = Aim("emit" + i, i * 90, new Vector3(0, 0, 2), go);
 		Scenes.Set(go.AddComponent<T>(), parts);
 		return Scenes.Prefab(go);
 	}
 
 	static Transform Tornado<T> (string name) where T : Component {
-		GameObject go = Scenes.Make(name, Vector3.zero);
-		Scenes.Body<SphereCollider>(go, new Vector3(2, 0, 0)).isTrigger = true;
-		Scenes.Moving(go, false);
+		GameObject go = Ball(name, 2);
 		Dictionary<string, object> parts = new Dictionary<string, object>();
 		parts["boomMiniTornado"] = MiniTornado<miniTornadoBoom>("boomMiniTornado");
 		parts["roamingMiniTornado"] = MiniTornado<miniTornadoRoam>("roamingMiniTornado");
@@ -111,24 +117,20 @@ public static class ArenaSpells {
 	}
 
 	static Transform MiniTornado<T> (string name) where T : Component {
-		GameObject go = Scenes.Make(name, Vector3.zero);
-		Scenes.Body<SphereCollider>(go, new Vector3(1, 0, 0)).isTrigger = true;
-		Scenes.Moving(go, false);
+		GameObject go = Ball(name, 1);
 		Scenes.Fill(Scenes.Set(go.AddComponent<T>(), new Dictionary<string, object> { { "boom", Scenes.Boom("boom") } }));
 		return Scenes.Prefab(go);
 	}
 
 	static Transform Pillar () {
 		GameObject go = Scenes.Model("pillar", Vector3.zero);
-		Pillar pillar = go.AddComponent<Pillar>();
-		pillar.stunBoom = Scenes.Boom("stunBoom");
-		pillar.Rift = Bolt("Rift");
-		pillar.BigRift = Bolt("BigRift");
-		for (int i = 1; i <= 4; i++) {
-			Transform shooter = Scenes.Make("RiftShooter" + i, Quaternion.Euler(0, i * 90 - 90, 0) * new Vector3(0, 1, 2), go.transform).transform;
-			shooter.rotation = Quaternion.Euler(0, i * 90 - 90, 0);
-			typeof(Pillar).GetField("RiftShooter" + i).SetValue(pillar, shooter);
-		}
+		Dictionary<string, object> parts = new Dictionary<string, object>();
+		parts["stunBoom"] = Scenes.Boom("stunBoom");
+		parts["Rift"] = Bolt("Rift");
+		parts["BigRift"] = Bolt("BigRift");
+		for (int i = 1; i <= 4; i++)
+			parts["RiftShooter" + i] = Aim("RiftShooter" + i, i * 90 - 90, new Vector3(0, 1, 2), go);
+		Scenes.Set(go.AddComponent<Pillar>(), parts);
 		return Scenes.Prefab(go);
 	}
 }
