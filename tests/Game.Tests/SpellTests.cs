@@ -7,8 +7,12 @@ public class SpellTests {
 	const string Unlock = "set PlayerPref(Clone) PlayerPref.plasmaLocked false\nset PlayerPref(Clone) PlayerPref.pillarLocked false\nset PlayerPref(Clone) PlayerPref.meltdownLocked false\n";
 	const string Mana = "set PlayerPref(Clone) PlayerPref.baseCritChance 0\nset PlayerPref(Clone) PlayerPref.curMana 100\n";
 
+	static string Click (params string[] spells) {
+		return string.Concat(spells.Select(s => "click " + s + "ButtonTexture\n"));
+	}
+
 	static string Choose (params string[] spells) {
-		return "press tab\n" + string.Concat(spells.Select(s => "click " + s + "ButtonTexture\n")) + "press tab\nset Player Transform.eulerAngles 0,0,0\n";
+		return "press tab\n" + Click(spells) + "press tab\nset Player Transform.eulerAngles 0,0,0\n";
 	}
 
 	static string Foe (int z) {
@@ -25,8 +29,8 @@ public class SpellTests {
 
 	[Fact]
 	public void TabSpellbookChoosesUpToFourUnlockedSpellsAndBindsThemToKeys () {
-		string output = Play.Run(1, "press tab\nwait 2\n" + string.Concat(new[] { "ignite", "meteor", "sprint", "firebreath", "tornado" }.Select(s => "click " + s + "ButtonTexture\n"))
-			+ "click lockPicture\nclick igniteButtonTexture\nwait 0.1\nscreen\npress tab\n" + Mana + "press 1");
+		string output = Play.Run(1, "press tab\nwait 2\n" + Click("ignite", "meteor", "sprint", "firebreath", "tornado") + "click lockPicture\n" + Click("ignite")
+			+ "wait 0.1\nscreen\npress tab\n" + Mana + "press 1");
 		UI ui = UI.Instance;
 		Vector3 meteor = Camera.main.WorldToScreenPoint(ui.meteor_3D_Button_Location.position);
 		Assert.Equal(meteor.x, ui.meteorButton.center.x, 2);
@@ -44,7 +48,7 @@ public class SpellTests {
 	[Fact]
 	public void TooltipsShowEachSpellsOwnRank () {
 		string output = Play.Run(1, Unlock + Set("firebreathLevel", 2) + Set("plasmaLevel", 3) + Set("tornadoLevel", 2)
-			+ "press tab\nclick firebreathButtonTexture\nscreen\nclick plasmaButtonTexture\nscreen\nclick tornadoButtonTexture\nscreen\nclick sprintButtonTexture\nscreen");
+			+ "press tab\n" + Click("firebreath") + "screen\n" + Click("plasma") + "screen\n" + Click("tornado") + "screen\n" + Click("sprint") + "screen");
 		Assert.Contains("FIREBREATH+\\n30 mana/sec", output);
 		Assert.Contains("PLASMA++\\n50 mana", output);
 		Assert.Contains("TORNADO+\\n33 mana", output);
@@ -170,7 +174,7 @@ public class SpellTests {
 
 	[Fact]
 	public void MeltdownStaysChosenAndUnusableDuringItsCooldown () {
-		Play.Run(1, Unlock + Choose("meltdown") + Mana + "press 1\nwait 11\npress 1\npress tab\nclick meltdownButtonTexture\npress tab");
+		Play.Run(1, Unlock + Choose("meltdown") + Mana + "press 1\nwait 11\npress 1\npress tab\n" + Click("meltdown") + "press tab");
 		Assert.Equal(new[] { "Meltdown" }, UI.Instance.ChosenSpells);
 		Assert.False(meltdownSpell.Instance.meltdownActive);
 	}
@@ -220,7 +224,7 @@ public class SpellTests {
 
 	[Fact]
 	public void HammerMakesSpellsFreeForFiveSeconds () {
-		string kill = Set("level", 10) + "press tab\nclick Runes\nclick rune2\nclick Spells\nclick igniteButtonTexture\npress tab\n" + Set("chanceToActivateSword", 100) + Foe(60) + "set Agressor(Clone) EnemyAgressor.curHealth 0\nwait 0.1\npress 1\nwait 0.5\ninspect PlayerPref(Clone)\ninspect hammer\nwait 5";
+		string kill = Set("level", 10) + "press tab\nclick Runes\nclick rune2\nclick Spells\n" + Click("ignite") + "press tab\n" + Set("chanceToActivateSword", 100) + Foe(60) + "set Agressor(Clone) EnemyAgressor.curHealth 0\nwait 0.1\npress 1\nwait 0.5\ninspect PlayerPref(Clone)\ninspect hammer\nwait 5";
 		string output = Play.Run(1, kill);
 		Assert.Contains("curMana = 100", output);
 		Assert.Contains("material = activeHammerMaterial", output);
