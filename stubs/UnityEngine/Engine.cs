@@ -214,7 +214,7 @@ namespace UnityEngine
 			invokes.RemoveAll(i => i.owner == c);
 		}
 
-		static MethodInfo Method(Type type, string name, bool withArgument)
+		internal static MethodInfo Method(Type type, string name, bool withArgument)
 		{
 			string key = type.FullName + "." + name + (withArgument ? "/1" : "/0");
 			MethodInfo m;
@@ -261,13 +261,20 @@ namespace UnityEngine
 				if (!g.activeInHierarchy) continue;
 				foreach (Component c in g.components.ToList())
 				{
-					if (!(c is MonoBehaviour) || c.destroyed || Method(c.GetType(), name, value != null) == null) continue;
+					MethodInfo m = c is MonoBehaviour && !c.destroyed ? Method(c.GetType(), name, value != null) : null;
+					if (m == null || !Takes(m, value)) continue;
 					received = true;
 					object r = Call(c, name, value);
 					if (r is IEnumerator) StartCoroutine((MonoBehaviour)c, (IEnumerator)r, null);
 				}
 			}
 			if (!received && options == SendMessageOptions.RequireReceiver) Debug.LogError("SendMessage " + name + " has no receiver!");
+		}
+
+		static bool Takes(MethodInfo m, object value)
+		{
+			ParameterInfo[] p = m.GetParameters();
+			return p.Length == 0 || value == null || p[0].ParameterType.IsInstanceOfType(value) || p[0].ParameterType.IsPrimitive && value.GetType().IsPrimitive;
 		}
 
 		internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine, string name)

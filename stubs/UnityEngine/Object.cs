@@ -136,6 +136,7 @@ namespace UnityEngine
 		public Coroutine StartCoroutine(string methodName) { return StartCoroutine(methodName, null); }
 		public Coroutine StartCoroutine(string methodName, object value)
 		{
+			if (Engine.Method(GetType(), methodName, value != null) == null) { Debug.LogError("Coroutine '" + methodName + "' couldn't be started!"); return null; }
 			object r = Engine.Call(this, methodName, value);
 			return r is IEnumerator ? Engine.StartCoroutine(this, (IEnumerator)r, methodName) : null;
 		}
