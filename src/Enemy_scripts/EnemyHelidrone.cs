@@ -142,6 +142,14 @@ public class EnemyHelidrone : MonoBehaviour {
 		}
 		
 	}
+
+	IEnumerator Attack(){
+		canAttack = false;
+
+		yield return new WaitForSeconds(2f);
+		canAttack = true;
+
+	}
 	
 	//- damage calculation
 	public void AddjustCurrentHealth(int adj){

@@ -33,7 +33,7 @@ public class helidroneProjectile : MonoBehaviour {
 			Destroy();
 		}
 		else{
-			Player.Instance.AddjustCurrentHealthPlayer(ArenaMaster.Instance.spawnerDmg, 6);
+			Player.Instance.AddjustCurrentHealthPlayer(-ArenaMaster.Instance.spawnerDmg, 6);
 			Destroy();
 		}
 	}
