@@ -35,7 +35,7 @@ public class TestSceneTests {
 	[Fact]
 	public void MegaJumpJumpsHigherForFiveSeconds () {
 		string printed = Play.Run(3, "click Mega Jump\npress space\nwait 0.4\nscene\nwait 5");
-		float height = float.Parse(Regex.Match(printed, @"Player \[Player\] \(\S+, (\S+),").Groups[1].Value);
+		float height = float.Parse(Regex.Match(printed, @"Player \[Player\] \(\S+, (\S+),").Groups[1].Value, System.Globalization.CultureInfo.InvariantCulture);
 		Assert.True(height > 6, "jumped to " + height);
 		Assert.Equal(10, TP_Motor.Instance.JumpSpeed);
 	}
@@ -79,7 +79,7 @@ public class TestSceneTests {
 	public void TimeZoneSlowsTimeOnlyInside () {
 		Play.Run(3, "hold s 1");
 		Assert.Equal(0.1f, Time.timeScale);
-		Play.Run(3, "hold s 1\nhold w 3");
+		Play.Run(3, "hold s 1\nhold w 0.5");
 		Assert.Equal(1, Time.timeScale);
 	}
 
