@@ -293,21 +293,21 @@ public class EnemyAgressor : MonoBehaviour {
 	private void DisplayDamage(int damage, int critBinary) {
 
 		if (critBinary == 0) {
-			Instantiate(DamageText, damageTextSpawn.position, damageTextSpawn.rotation);
 			DamageText.damage = (-damage).ToString();
+			Instantiate(DamageText, damageTextSpawn.position, damageTextSpawn.rotation);
 		} else {
-			Instantiate(CritText, damageTextSpawn.position, damageTextSpawn.rotation);
 			CritText.damage = (-damage).ToString();
+			Instantiate(CritText, damageTextSpawn.position, damageTextSpawn.rotation);
 		}
 	}
 
 	private void DisplayDamage(string message, int critBinary) {
 		if (critBinary == 0) {
-			Instantiate(DamageText, damageTextSpawn.position, damageTextSpawn.rotation);
 			DamageText.damage = message;
+			Instantiate(DamageText, damageTextSpawn.position, damageTextSpawn.rotation);
 		} else {
-			Instantiate(CritText, damageTextSpawn.position, damageTextSpawn.rotation);
 			CritText.damage = (-damage).ToString();
+			Instantiate(CritText, damageTextSpawn.position, damageTextSpawn.rotation);
 		}
 	}
 	

@@ -302,26 +302,26 @@ public class enemyBitbot : MonoBehaviour {
 	{
 		if(critBinary == 0)
 		{
-			Instantiate(DamageText, damageTextSpawn.position, damageTextSpawn.rotation);
 			DamageText.damage = (-damage).ToString();
+			Instantiate(DamageText, damageTextSpawn.position, damageTextSpawn.rotation);
 		}
 		else
 		{
-			Instantiate(CritText, damageTextSpawn.position, damageTextSpawn.rotation);
 			CritText.damage = (-damage).ToString();
+			Instantiate(CritText, damageTextSpawn.position, damageTextSpawn.rotation);
 		}
 	}
 	void DisplayDamage(string message, int critBinary )
 	{
 		if(critBinary == 0)
 		{
-			Instantiate(DamageText, damageTextSpawn.position, damageTextSpawn.rotation);
 			DamageText.damage = message.ToString();
+			Instantiate(DamageText, damageTextSpawn.position, damageTextSpawn.rotation);
 		}
 		else
 		{
-			Instantiate(CritText, damageTextSpawn.position, damageTextSpawn.rotation);
 			CritText.damage = (-damage).ToString();
+			Instantiate(CritText, damageTextSpawn.position, damageTextSpawn.rotation);
 		}
 	}
 

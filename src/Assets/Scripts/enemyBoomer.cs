@@ -392,12 +392,12 @@ public class enemyBoomer : MonoBehaviour {
 	//show number over head
 	void DisplayDamage(int damage, int critBinary){
 		if(critBinary == 0){
-			Instantiate(DamageText,damageTextSpawn.position, damageTextSpawn.rotation);
 			DamageText.damage = (-damage) + ""; //+ "" casts it to a string
+			Instantiate(DamageText,damageTextSpawn.position, damageTextSpawn.rotation);
 		}
 		else{
-			Instantiate(CritText,damageTextSpawn.position, damageTextSpawn.rotation);
 			CritText.damage = (-damage) + ""; //+"" casts it to a string	
+			Instantiate(CritText,damageTextSpawn.position, damageTextSpawn.rotation);
 		}
 	}
 
@@ -405,12 +405,12 @@ public class enemyBoomer : MonoBehaviour {
 	void DisplayDamage(string message, int critBinary){
 
 		if(critBinary == 0){
-			Instantiate(DamageText,damageTextSpawn.position, damageTextSpawn.rotation);
 			DamageText.damage = message.ToString(); //+ "" casts it to a string
+			Instantiate(DamageText,damageTextSpawn.position, damageTextSpawn.rotation);
 		}
 		else{
-			Instantiate(CritText,damageTextSpawn.position, damageTextSpawn.rotation);
 			CritText.damage = (-damage) + ""; //+"" casts it to a string	
+			Instantiate(CritText,damageTextSpawn.position, damageTextSpawn.rotation);
 		}
 		
 	}

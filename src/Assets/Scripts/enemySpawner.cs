@@ -211,11 +211,11 @@ public class enemySpawner : MonoBehaviour {
 	
 	void DisplayDamage (int damage, int critBinary) {
 		if (critBinary == 0) { //no crit
-			Instantiate(DamageText, damageTextSpawn.position, damageTextSpawn.rotation);
 			DamageText.damage = -damage + "";
+			Instantiate(DamageText, damageTextSpawn.position, damageTextSpawn.rotation);
 		} else { //crit
-			Instantiate(CritText, damageTextSpawn.position, damageTextSpawn.rotation);
 			CritText.damage = -damage + "";
+			Instantiate(CritText, damageTextSpawn.position, damageTextSpawn.rotation);
 		}
 	}
 	

@@ -205,12 +205,12 @@ public class turret : MonoBehaviour {
 
 	void DisplayDamage(int damage, int critBinary){
 		if(critBinary == 0){
-			Instantiate(DamageText,damageTextSpawn.position, damageTextSpawn.rotation);
 			DamageText.damage = (-damage) + ""; //+ "" casts it to a string
+			Instantiate(DamageText,damageTextSpawn.position, damageTextSpawn.rotation);
 		}
 		else{
-			Instantiate(CritText,damageTextSpawn.position, damageTextSpawn.rotation);
 			CritText.damage = (-damage) + ""; //+"" casts it to a string	
+			Instantiate(CritText,damageTextSpawn.position, damageTextSpawn.rotation);
 		}
 	}
 

@@ -240,13 +240,13 @@ public class roamingBall : MonoBehaviour {
        
             if (critBinary == 0)
             {
-                Instantiate(DamageText, damageTextSpawn.position, damageTextSpawn.rotation);
                 DamageText.damage = (-damage).ToString();
+                Instantiate(DamageText, damageTextSpawn.position, damageTextSpawn.rotation);
             }
             else
             {
-                Instantiate(CritText, damageTextSpawn.position, damageTextSpawn.rotation);
                 CritText.damage = (-damage).ToString();
+                Instantiate(CritText, damageTextSpawn.position, damageTextSpawn.rotation);
             }
      
     }

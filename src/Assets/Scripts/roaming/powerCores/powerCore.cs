@@ -206,13 +206,13 @@ public class powerCore : MonoBehaviour {
 
         if (critBinary == 0)
         {
-            Instantiate(DamageText, damageTextSpawn.position, damageTextSpawn.rotation);
             DamageText.damage = (-damage).ToString();
+            Instantiate(DamageText, damageTextSpawn.position, damageTextSpawn.rotation);
         }
         else
         {
-            Instantiate(CritText, damageTextSpawn.position, damageTextSpawn.rotation);
             CritText.damage = (-damage).ToString();
+            Instantiate(CritText, damageTextSpawn.position, damageTextSpawn.rotation);
         }
      
     }
