@@ -97,6 +97,7 @@ public static class Scenes {
 		p.maxMana = 100;
 		p.credits = 10000;
 		p.baseCritChance = 15;
+		p.critChance = 15;
 		p.critMultiplier = 2;
 		p.damage = 5;
 		p.baseXP = 100;
