@@ -178,7 +178,7 @@ public static class ArenaScene {
 		return parts;
 	}
 
-	static Transform Powerup<T> (string name) where T : Component {
+	public static Transform Powerup<T> (string name) where T : Component {
 		GameObject go = Scenes.Model(name, Vector3.zero);
 		Scenes.Set(go.AddComponent<T>(), new Dictionary<string, object> { { "collect", go.transform } });
 		return Scenes.Prefab(go);

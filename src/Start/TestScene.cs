@@ -109,6 +109,9 @@ public static class TestScene {
 		Scenes.Moving(shot, false);
 		shot.AddComponent<helidroneProjectile>().boom = boom;
 		parts["projectile"] = Scenes.Prefab(shot);
+		parts["powerupHP"] = ArenaScene.Powerup<powerupHp>("powerupHP");
+		parts["powerupMANA"] = ArenaScene.Powerup<powerupMana>("powerupMANA");
+		parts["powerupXP"] = ArenaScene.Powerup<powerupXp>("powerupXP");
 
 		Enemy<enemyBuffer>(Scenes.Model("enemyBuffer", new Vector3(15, 1, 20)), parts);
 		GameObject drone = Scenes.Model("EnemyHelidrone", new Vector3(27, 6, -15));
@@ -134,7 +137,7 @@ public static class TestScene {
 	static void Enemy<T> (GameObject go, Dictionary<string, object> parts) where T : Component {
 		go.tag = "Enemy";
 		Scenes.Body<BoxCollider>(go, new Vector3(2, 2, 2));
-		parts["damageTextSpawn"] = go.transform;
+		parts["damageTextSpawn"] = parts["powerupSpawn"] = go.transform;
 		Scenes.Set(go.AddComponent<T>(), parts);
 	}
 

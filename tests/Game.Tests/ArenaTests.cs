@@ -118,4 +118,15 @@ public class ArenaTests {
 		Assert.Equal(70, PlayerPref.Instance.curHealth);
 		Assert.Null(GameObject.Find("powerupHP(Clone)"));
 	}
+
+	[Fact]
+	public void WalkingOntoManaAndXpPickupsGivesFifty () {
+		string kill = "set enemyBuffer enemyBuffer.rolledNumber 1\nset enemyBuffer enemyBuffer.curHealth 0\nwait 0.1\n";
+		Play.Run(3, kill + "set Player Transform.position 15,1,17\nwait 0.1", 4);
+		Assert.Equal(50f, PlayerPref.Instance.curMana);
+		Assert.Null(GameObject.Find("powerupMANA(Clone)"));
+		Play.Run(3, kill + "set PlayerPref(Clone) PlayerPref.curXP 0\nset Player Transform.position 15,1,17\nwait 0.1", 1);
+		Assert.Equal(50, PlayerPref.Instance.curXP);
+		Assert.Null(GameObject.Find("powerupXP(Clone)"));
+	}
 }
