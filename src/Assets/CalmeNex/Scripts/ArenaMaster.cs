@@ -620,7 +620,7 @@ public class ArenaMaster : MonoBehaviour
     {
         canSpawn = false;
         waveDone = false;
-        Instantiate(objectives[Random.Range(0, 5)], new Vector3(0f, 0f, 0f), arenaEnchantSpawn.rotation);
+        Instantiate(objectives[Random.Range(0, 6)], new Vector3(0f, 0f, 0f), arenaEnchantSpawn.rotation);
 
         #region ChallengeWave Arena Enchants
         int chanceNumber = 0;
@@ -639,10 +639,10 @@ public class ArenaMaster : MonoBehaviour
 
         for(int i = 0; i < chanceNumber; i ++ )
         {
-            int randomNumber = Random.Range(0, 7);
+            int randomNumber = Random.Range(0, 8);
             while(chosenArenaEnchants.Contains(randomNumber))
             {
-                randomNumber = Random.Range(0, 7);
+                randomNumber = Random.Range(0, 8);
             }
             chosenArenaEnchants.Add(randomNumber);
         }
@@ -688,10 +688,10 @@ public class ArenaMaster : MonoBehaviour
 
         for(int i = 0; i < chanceNumber; i ++ )
         {
-            int randomNumber = Random.Range(0, 7);
+            int randomNumber = Random.Range(0, 8);
             while(chosenArenaEnchants.Contains(randomNumber))
             {
-                randomNumber = Random.Range(0, 7);
+                randomNumber = Random.Range(0, 8);
             }
             chosenArenaEnchants.Add(randomNumber);
         }
