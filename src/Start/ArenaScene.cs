@@ -185,7 +185,7 @@ public static class ArenaScene {
 		return Scenes.Prefab(go);
 	}
 
-	static Transform Text (string name, string type) {
+	public static Transform Text (string name, string type) {
 		GameObject go = Scenes.Make(name, Vector3.zero);
 		Scenes.Fill(go.AddComponent(type));
 		return Scenes.Prefab(go);

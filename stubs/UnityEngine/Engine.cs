@@ -326,6 +326,7 @@ namespace UnityEngine
 				Call(i.owner, i.name, null);
 			}
 
+			foreach (MonoBehaviour m in Scripts(false)) { m.started = true; Message(m, "Start"); }
 			float dt = Time.deltaTime;
 			fixedTime += dt;
 			Time.deltaTime = Time.fixedDeltaTime;
