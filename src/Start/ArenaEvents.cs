@@ -20,15 +20,14 @@ public static class ArenaEvents {
 		master["spawner"] = Scenes.Prefab(Spawner(Vector3.zero, null, enemy, projectile, bitbot));
 		master["turret"] = Scenes.Prefab(Turret(Vector3.zero, null, enemy, projectile));
 		GameObject spawners = Scenes.Make("spawners", Vector3.zero);
-		GameObject turrets = Scenes.Make("turrets", Vector3.zero);
-		for (int i = 1; i <= 4; i++) {
-			if (i <= 2)
-				Spawner(((Transform)master["SpawnerSpawnPoint" + i]).position, spawners.transform, enemy, projectile, bitbot);
-			Turret(((Transform)master["turretSpawnPoint" + i]).position, turrets.transform, enemy, projectile);
-		}
+		for (int i = 1; i <= 2; i++)
+			Spawner(((Transform)master["SpawnerSpawnPoint" + i]).position, spawners.transform, enemy, projectile, bitbot);
 		spawners.AddComponent<revolvingWallsDestroy>();
-		turrets.AddComponent<revolvingWallsDestroy>();
 		master["spawners"] = Scenes.Prefab(spawners);
+		GameObject turrets = Scenes.Make("turrets", Vector3.zero);
+		for (int i = 1; i <= 4; i++)
+			Turret(((Transform)master["turretSpawnPoint" + i]).position, turrets.transform, enemy, projectile);
+		turrets.AddComponent<revolvingWallsDestroy>();
 		master["turrets"] = Scenes.Prefab(turrets);
 
 		GameObject charger = Scenes.Model("charger", Vector3.zero);
@@ -54,13 +53,13 @@ public static class ArenaEvents {
 		revolving.AddComponent<revolvingWallsDestroy>();
 		revolving.AddComponent<rotateY>();
 		master["revolvingWalls"] = Scenes.Prefab(revolving);
-		GameObject builder = Scenes.Make("waller", Vector3.zero);
 		GameObject wall = Wall(Vector3.zero, new Vector3(20, 5, 2), null);
 		wall.AddComponent<revolvingWallsDestroy>();
+		GameObject builder = Scenes.Make("waller", Vector3.zero);
 		builder.AddComponent<waller>().prefab = Scenes.Prefab(wall);
 		master["waller"] = Scenes.Prefab(builder);
 
-		master["warpCannon"] = WarpCannon(enemy);
+		master["warpCannon"] = WarpCannon((Transform)enemy["boom"]);
 	}
 
 	static Dictionary<string, object> Points (GameObject go, string name, float distance, float height) {
@@ -95,6 +94,7 @@ public static class ArenaEvents {
 
 	static Transform PointCap () {
 		GameObject point = Zone<pointCap, BoxCollider>("pointCap", new Vector3(16, 0.2f, 16));
+		// pointCapPlane turns the point over; this keeps its pad on the floor
 		point.GetComponent<BoxCollider>().center = new Vector3(0, 1, 0);
 		GameObject go = Scenes.Make("pointCapPlane", Vector3.zero);
 		go.AddComponent<pointCapPlane>().pointCap = Scenes.Prefab(point);
@@ -184,8 +184,9 @@ public static class ArenaEvents {
 		Scenes.Moving(ball, true);
 		boomBalls boom = ball.AddComponent<boomBalls>();
 		boom.explosion = Scenes.Boom("explosion");
-		boom.damageZone = Scenes.Prefab(Scenes.Make("damageZone", Vector3.zero));
-		boom.damageZone.gameObject.AddComponent<damageZone>();
+		GameObject zone = Scenes.Make("damageZone", Vector3.zero);
+		zone.AddComponent<damageZone>();
+		boom.damageZone = Scenes.Prefab(zone);
 		GameObject go = Scenes.Make("boomBallRain", Vector3.zero);
 		go.AddComponent<boomBallRain>().prefab = Scenes.Prefab(ball);
 		return Scenes.Prefab(go);
@@ -198,10 +199,11 @@ public static class ArenaEvents {
 		return go;
 	}
 
-	static Transform WarpCannon (Dictionary<string, object> enemy) {
+	static Transform WarpCannon (Transform boom) {
 		GameObject go = Scenes.Make("warpCannonPivot", Vector3.zero);
 		Dictionary<string, object> parts = Points(go, "warpCannonSpawn", 60, 1);
 		Transform rail = Scenes.Prefab(Scenes.Model("railModel", Vector3.zero));
+		Transform player = GameObject.FindWithTag("Player").transform;
 		for (int i = 1; i <= 4; i++) {
 			GameObject ball = Scenes.Model("cannonBall" + i, Vector3.zero);
 			Scenes.Body<SphereCollider>(ball, new Vector3(0.5f, 0, 0)).isTrigger = true;
@@ -216,10 +218,10 @@ public static class ArenaEvents {
 
 			GameObject rails = Scenes.Make("electricRail", Quaternion.Euler(0, i * 90, 0) * new Vector3(0, 0, 60), go.transform);
 			rails.AddComponent<TrailRenderer>();
-			rails.AddComponent<electrictrails>().Player = GameObject.FindWithTag("Player").transform;
+			rails.AddComponent<electrictrails>().Player = player;
 			temporaryRailsDestroy rise = Scenes.Fill(rails.AddComponent<temporaryRailsDestroy>());
 			rise.railModel = rail;
-			rise.boom = (Transform)enemy["boom"];
+			rise.boom = boom;
 		}
 		Scenes.Set(go.AddComponent<warpCannonPivot>(), parts);
 		return Scenes.Prefab(go);
