@@ -201,10 +201,11 @@ public static class ArenaEvents {
 
 	static Transform WarpCannon (Transform boom) {
 		GameObject go = Scenes.Make("warpCannonPivot", Vector3.zero);
-		Dictionary<string, object> parts = Points(go, "warpCannonSpawn", 60, 1);
+		Dictionary<string, object> parts = new Dictionary<string, object>();
 		Transform rail = Scenes.Prefab(Scenes.Model("railModel", Vector3.zero));
 		Transform player = GameObject.FindWithTag("Player").transform;
 		for (int i = 1; i <= 4; i++) {
+			parts["warpCannonSpawn" + i] = Scenes.Make("warpCannonSpawn" + i, Quaternion.Euler(0, i * 90, 0) * new Vector3(0, 1, 40 + 5 * i), go.transform).transform;
 			GameObject ball = Scenes.Model("cannonBall" + i, Vector3.zero);
 			Scenes.Body<SphereCollider>(ball, new Vector3(0.5f, 0, 0)).isTrigger = true;
 			Scenes.Moving(ball, false);
@@ -216,7 +217,7 @@ public static class ArenaEvents {
 			Scenes.Set(cannon.AddComponent("cannon" + i), new Dictionary<string, object> { { "projectile", Scenes.Prefab(ball) }, { "cannonShoot", shoot } });
 			parts["warpCannon" + i] = Scenes.Prefab(cannon);
 
-			GameObject rails = Scenes.Make("electricRail", Quaternion.Euler(0, i * 90, 0) * new Vector3(0, 0, 60), go.transform);
+			GameObject rails = Scenes.Make("electricRail", Quaternion.Euler(0, i * 90 - 45, 0) * new Vector3(0, 0, 60), go.transform);
 			rails.AddComponent<TrailRenderer>();
 			rails.AddComponent<electrictrails>().Player = player;
 			temporaryRailsDestroy rise = Scenes.Fill(rails.AddComponent<temporaryRailsDestroy>());

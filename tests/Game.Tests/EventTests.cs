@@ -174,7 +174,7 @@ public class EventTests {
 
 	[Fact]
 	public void WarpCannonsFireAgainAndTheirRailsHurt () {
-		Play.Run(1, Enchant + "set Player Transform.position (0, 1, 50)\nwait 7\n" + NextWave, 21);
+		Play.Run(1, Enchant + "set Player Transform.position (30, 1, 30)\nwait 7\n" + NextWave, 21);
 		Assert.True(PlayerPref.Instance.cannonHit >= 8);
 		Assert.True(PlayerPref.Instance.curHealth < 100 - 3 * PlayerPref.Instance.cannonHit);
 		Assert.Null(GameObject.Find("cannon1(Clone)"));
