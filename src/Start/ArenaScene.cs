@@ -62,7 +62,9 @@ public static class ArenaScene {
 			cylinder.AddComponent<ParticleSystem>();
 		}
 
-		Player player = Scenes.Fill(Scenes.Make("playerStats", go.transform.position, go.transform).AddComponent<Player>());
+		GameObject stats = Scenes.Make("playerStats", go.transform.position, go.transform);
+		Scenes.Body<BoxCollider>(stats, new Vector3(1, 2, 1));
+		Player player = Scenes.Fill(stats.AddComponent<Player>());
 		player.deathExplosion = Scenes.Boom("deathExplosion");
 		player.levelUpEffect = Scenes.Boom("levelUpEffect");
 		player.levelUpEffectSpawn = go.transform;
