@@ -7,8 +7,12 @@ public static class ArenaScene {
 	static readonly string[] spells = { "ignite", "meteor", "sprint", "firebreath", "plasma", "tornado", "pillar", "meltdown" };
 
 	public static void Build () {
+		Build(true);
+	}
+
+	public static void Build (bool movement) {
 		Arena();
-		GameObject player = Player();
+		GameObject player = Player(movement);
 		Interface();
 		Master();
 
@@ -40,7 +44,7 @@ public static class ArenaScene {
 		}
 	}
 
-	static GameObject Player () {
+	static GameObject Player (bool movement) {
 		GameObject go = Scenes.Make("Player", new Vector3(0, 1, 0));
 		go.tag = "Player";
 		Scenes.Moving(go, false).isKinematic = true;
@@ -74,9 +78,11 @@ public static class ArenaScene {
 		player.hammer.renderer.enabled = false;
 		player.hammer.gameObject.AddComponent<hammerMatScroll>();
 
-		go.AddComponent<TP_Controller>();
-		go.AddComponent<TP_Motor>();
-		go.AddComponent<TP_Animator>();
+		if (movement) {
+			go.AddComponent<TP_Controller>();
+			go.AddComponent<TP_Motor>();
+			go.AddComponent<TP_Animator>();
+		}
 
 		GameObject spawn = Scenes.Make("fireboltSpawn", go.transform.position + new Vector3(0, 0, 1.5f), go.transform);
 		FireboltSpawn bolts = spawn.AddComponent<FireboltSpawn>();

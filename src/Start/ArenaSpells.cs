@@ -4,9 +4,6 @@ using UnityEngine;
 public static class ArenaSpells {
 
 	public static void Build (GameObject player) {
-		GameObject trail = Scenes.Make("trail1", Vector3.zero);
-		trail.AddComponent<TrailRenderer>();
-		Engine.AddResource("trail1", Engine.Prefab(trail));
 		Transform bolt = Bolt("igniteFirebolt");
 
 		Ignite ignite = player.GetComponent<Ignite>();

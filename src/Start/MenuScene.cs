@@ -26,10 +26,6 @@ public static class MenuScene {
 			Scenes.Model("meteorPiece", new Vector3(i % 2 * 2 - 1, 0, i / 2 * 2 - 1), meteor.transform);
 		Scenes.Make("meteorMenuSpawner", new Vector3(0, 80, 0)).AddComponent<meteorMenuSpawner>().meteor = Scenes.Prefab(meteor);
 
-		GameObject trail = Scenes.Make("trail1", Vector3.zero);
-		trail.AddComponent<TrailRenderer>();
-		Engine.AddResource("trail1", Engine.Prefab(trail));
-
 		Scenes.Model("arenaModel", new Vector3(0, 0, 0)).AddComponent<rotateYmenu>();
 		Scenes.Model("cover", new Vector3(0, 15, -40)).AddComponent<coverSpin>();
 	}

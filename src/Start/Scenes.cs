@@ -12,6 +12,9 @@ public static class Scenes {
 		Engine.AddScene("arena", ArenaScene.Build);
 		Engine.AddScene("defense", DefenseScene.Build);
 		Engine.AddScene("test", TestScene.Build);
+		GameObject trail = new GameObject("trail1");
+		trail.AddComponent<TrailRenderer>();
+		Engine.AddResource("trail1", Engine.Prefab(trail));
 	}
 
 	public static GameObject Make (string name, Vector3 position, Transform parent = null) {

@@ -4,7 +4,7 @@ using UnityEngine;
 public static class TestScene {
 
 	public static void Build () {
-		ArenaScene.Build();
+		ArenaScene.Build(false);
 		GameObject player = GameObject.Find("Player");
 		Pieces(player);
 		Tower();
@@ -13,8 +13,6 @@ public static class TestScene {
 	}
 
 	static void Pieces (GameObject player) {
-		foreach (string script in new[] { "TP_Controller", "TP_Motor", "TP_Animator" })
-			Object.Destroy(player.GetComponent(script));
 		player.AddComponent<NetworkView>();
 		player.AddComponent<addComponents>();
 		Scenes.Make("lineTo", player.transform.position, player.transform);

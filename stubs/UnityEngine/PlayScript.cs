@@ -144,15 +144,16 @@ namespace UnityEngine
 
 		static void Set(string[] words)
 		{
-			GameObject g = Named(words[1]);
+			int at = Array.FindIndex(words, 2, w => w.Contains("."));
+			GameObject g = Named(string.Join(" ", words.Skip(1).Take(at - 1)));
 			if (g == null) return;
-			string[] path = words[2].Split('.');
-			string value = string.Join(" ", words.Skip(3));
+			string[] path = words[at].Split('.');
+			string value = string.Join(" ", words.Skip(at + 1));
 			Component c = g.components.FirstOrDefault(x => x.GetType().Name == path[0]);
 			MemberInfo m = c == null ? null : Members(c).FirstOrDefault(x => x.Name == path[1]);
 			if (m is FieldInfo) ((FieldInfo)m).SetValue(c, Parse(value, ((FieldInfo)m).FieldType));
 			else if (m is PropertyInfo && ((PropertyInfo)m).CanWrite) ((PropertyInfo)m).SetValue(c, Parse(value, ((PropertyInfo)m).PropertyType));
-			else Console.Error.WriteLine("No field " + words[2] + " on " + words[1]);
+			else Console.Error.WriteLine("No field " + words[at] + " on " + g.name);
 		}
 	}
 }
