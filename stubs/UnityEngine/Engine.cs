@@ -161,7 +161,7 @@ namespace UnityEngine
 				if (f.GetValue(c) != null || typeof(Object).IsAssignableFrom(t) || f.IsDefined(typeof(NonSerializedAttribute))) continue;
 				if (t == typeof(string)) f.SetValue(c, "");
 				else if (t.IsArray) f.SetValue(c, Array.CreateInstance(t.GetElementType(), 0));
-				else if (t.IsClass && (t.IsSerializable || t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>) || t.Namespace == "UnityEngine") && t.GetConstructor(Type.EmptyTypes) != null)
+				else if (t.IsClass && (t.IsDefined(typeof(SerializableAttribute), false) || t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>) || t.Namespace == "UnityEngine") && t.GetConstructor(Type.EmptyTypes) != null)
 					f.SetValue(c, Activator.CreateInstance(t));
 			}
 		}
