@@ -243,7 +243,7 @@ namespace UnityEngine
 		{
 			if (Method(c.GetType(), name, false) == null) return null;
 			object r = Call(c, name, null);
-			if (r is IEnumerator) StartCoroutine((MonoBehaviour)c, (IEnumerator)r, null);
+			if (r is IEnumerator) StartCoroutine((MonoBehaviour)c, (IEnumerator)r);
 			return r;
 		}
 
@@ -265,7 +265,7 @@ namespace UnityEngine
 					if (m == null || !Takes(m, value)) continue;
 					received = true;
 					object r = Call(c, name, value);
-					if (r is IEnumerator) StartCoroutine((MonoBehaviour)c, (IEnumerator)r, null);
+					if (r is IEnumerator) StartCoroutine((MonoBehaviour)c, (IEnumerator)r);
 				}
 			}
 			if (!received && options == SendMessageOptions.RequireReceiver) Debug.LogError("SendMessage " + name + " has no receiver!");
@@ -277,9 +277,9 @@ namespace UnityEngine
 			return p.Length == 0 || value == null || p[0].ParameterType.IsInstanceOfType(value) || p[0].ParameterType.IsPrimitive && value.GetType().IsPrimitive;
 		}
 
-		internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine, string name)
+		internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine)
 		{
-			Coroutine c = new Coroutine { owner = owner, routine = routine, name = name };
+			Coroutine c = new Coroutine { owner = owner, routine = routine };
 			coroutines.Add(c);
 			Step(c);
 			return c;

@@ -60,7 +60,6 @@ namespace UnityEngine
 			return false;
 		}
 
-		public static bool GetButton(string buttonName) { return Any(buttonName, held); }
 		public static bool GetButtonDown(string buttonName) { return Any(buttonName, down); }
 		public static bool GetButtonUp(string buttonName) { return Any(buttonName, up); }
 

@@ -6,8 +6,6 @@ using System.Linq;
 
 namespace UnityEngine
 {
-	public enum ForceMode { Force, Acceleration, Impulse, VelocityChange }
-
 	public class Collider : Component
 	{
 		public bool enabled = true;
@@ -94,18 +92,12 @@ namespace UnityEngine
 	public class Rigidbody : Component
 	{
 		public Vector3 velocity;
-		public float mass = 1, drag;
+		public float mass = 1;
 		public bool useGravity = true, isKinematic;
 		Vector3 force;
 
-		public void AddForce(Vector3 f) { AddForce(f, ForceMode.Force); }
+		public void AddForce(Vector3 f) { force += f / mass; }
 		public void AddForce(float x, float y, float z) { AddForce(new Vector3(x, y, z)); }
-		public void AddForce(Vector3 f, ForceMode mode)
-		{
-			if (mode == ForceMode.Force) force += f / mass;
-			else if (mode == ForceMode.Acceleration) force += f;
-			else velocity += mode == ForceMode.Impulse ? f / mass : f;
-		}
 
 		public void AddExplosionForce(float explosionForce, Vector3 explosionPosition, float explosionRadius)
 		{
@@ -122,7 +114,6 @@ namespace UnityEngine
 			velocity += force * dt;
 			force = Vector3.zero;
 			if (useGravity) velocity += Physics.gravity * dt;
-			velocity *= Math.Max(0, 1 - drag * dt);
 			transform.position += velocity * dt;
 		}
 	}
