@@ -133,11 +133,10 @@ namespace UnityEngine
 	public class MonoBehaviour : Behaviour
 	{
 		public Coroutine StartCoroutine(IEnumerator routine) { return Engine.StartCoroutine(this, routine); }
-		public Coroutine StartCoroutine(string methodName) { return StartCoroutine(methodName, null); }
-		public Coroutine StartCoroutine(string methodName, object value)
+		public Coroutine StartCoroutine(string methodName)
 		{
-			if (Engine.Method(GetType(), methodName, value != null) == null) { Debug.LogError("Coroutine '" + methodName + "' couldn't be started!"); return null; }
-			object r = Engine.Call(this, methodName, value);
+			if (Engine.Method(GetType(), methodName, false) == null) { Debug.LogError("Coroutine '" + methodName + "' couldn't be started!"); return null; }
+			object r = Engine.Call(this, methodName, null);
 			return r is IEnumerator ? Engine.StartCoroutine(this, (IEnumerator)r) : null;
 		}
 
