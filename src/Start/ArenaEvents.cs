@@ -76,14 +76,6 @@ public static class ArenaEvents {
 		return go;
 	}
 
-	static T Enemy<T> (GameObject go, Dictionary<string, object> parts) where T : Component {
-		go.tag = "Enemy";
-		parts = new Dictionary<string, object>(parts);
-		foreach (string point in new[] { "damageTextSpawn", "powerupSpawn", "enchantSpot", "lineCheck" })
-			parts[point] = go.transform;
-		return Scenes.Fill(Scenes.Set(go.AddComponent<T>(), parts));
-	}
-
 	static Transform SafeZone () {
 		GameObject go = Scenes.Make("safeZonePlane", Vector3.zero);
 		safeZonePlane plane = Scenes.Set(go.AddComponent<safeZonePlane>(), Points(go, "node", 10, 0));
@@ -104,7 +96,7 @@ public static class ArenaEvents {
 	static Transform PowerCores (Dictionary<string, object> enemy) {
 		GameObject core = Scenes.Model("powerCore", Vector3.zero);
 		Scenes.Body<BoxCollider>(core, new Vector3(2, 2, 2));
-		Enemy<powerCore>(core, enemy);
+		Scenes.Enemy<powerCore>(core, enemy);
 		GameObject go = Scenes.Make("powerCores", Vector3.zero);
 		Scenes.Set(go.AddComponent<powerCores>(), Points(go, "node", 30, 1)).powerCore = Scenes.Prefab(core);
 		return Scenes.Prefab(go);
@@ -115,7 +107,7 @@ public static class ArenaEvents {
 		Scenes.Body<SphereCollider>(ball, new Vector3(5, 0, 0));
 		GameObject zone = Zone<roamingBallDamage, SphereCollider>("roamingBallZone", new Vector3(8, 0, 0));
 		zone.AddComponent<destroy_2>();
-		Enemy<roamingBall>(ball, enemy).zone = Scenes.Prefab(zone);
+		Scenes.Enemy<roamingBall>(ball, enemy).zone = Scenes.Prefab(zone);
 		GameObject go = Scenes.Make("roamingBallPlane", Vector3.zero);
 		roamingBallPlane plane = go.AddComponent<roamingBallPlane>();
 		plane.roamingBall = Scenes.Prefab(ball);
@@ -150,7 +142,7 @@ public static class ArenaEvents {
 		Dictionary<string, object> parts = new Dictionary<string, object>(enemy);
 		parts["XPText"] = ArenaScene.Text("spawnerXPText", "Spawner_XP_text");
 		parts["CreditText"] = ArenaScene.Text("spawnerCreditText", "Spawner_Credit_text");
-		Enemy<enemySpawner>(model, parts);
+		Scenes.Enemy<enemySpawner>(model, parts);
 		spawnerDescend descend = model.AddComponent<spawnerDescend>();
 		descend.SpawnerLander = model.transform;
 		descend.startPad = Scenes.Make("startPad", position, go.transform).transform;
@@ -169,7 +161,7 @@ public static class ArenaEvents {
 		GameObject go = Scenes.Make("turret", position, parent);
 		GameObject upper = Scenes.Model("_turretUpper", position + new Vector3(0, 1, 0), go.transform);
 		Scenes.Body<BoxCollider>(upper, new Vector3(2, 2, 2));
-		turret gun = Enemy<turret>(upper, enemy);
+		turret gun = Scenes.Enemy<turret>(upper, enemy);
 		gun.turretHolder = go.transform;
 		gun.projectile = projectile;
 		gun.shockwave = Scenes.Boom("shockwave");

@@ -200,7 +200,6 @@ public static class ArenaScene {
 
 	static GameObject Robot (string name) {
 		GameObject go = Scenes.Model(name, Vector3.zero);
-		go.tag = "Enemy";
 		Scenes.Body<BoxCollider>(go, new Vector3(2, 2, 2));
 		go.AddComponent<NavMeshAgent>();
 		return go;
@@ -208,11 +207,9 @@ public static class ArenaScene {
 
 	static Transform Enemy<T> (GameObject go, string xpText, string creditText, Dictionary<string, object> parts) where T : Component {
 		parts = new Dictionary<string, object>(parts);
-		foreach (string point in new[] { "damageTextSpawn", "powerupSpawn", "enchantSpot" })
-			parts[point] = go.transform;
 		parts["XPText"] = parts["XPtext"] = Text(go.name + "XPText", xpText);
 		parts["CreditText"] = parts["creditText"] = Text(go.name + "CreditText", creditText);
-		Scenes.Fill(Scenes.Set(go.AddComponent<T>(), parts));
+		Scenes.Enemy<T>(go, parts);
 		return Scenes.Prefab(go);
 	}
 

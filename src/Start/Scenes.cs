@@ -91,6 +91,15 @@ public static class Scenes {
 		return c;
 	}
 
+	public static T Enemy<T> (GameObject go, Dictionary<string, object> parts) where T : Component {
+		go.tag = "Enemy";
+		parts = new Dictionary<string, object>(parts);
+		foreach (string point in new[] { "damageTextSpawn", "powerupSpawn", "enchantSpot", "lineCheck" })
+			if (!parts.ContainsKey(point))
+				parts[point] = go.transform;
+		return Fill(Set(go.AddComponent<T>(), parts));
+	}
+
 	public static Transform PlayerPrefab () {
 		GameObject go = Make("PlayerPref", Vector3.zero);
 		PlayerPref p = go.AddComponent<PlayerPref>();

@@ -133,10 +133,8 @@ public static class TestScene {
 	}
 
 	static void Enemy<T> (GameObject go, Dictionary<string, object> parts) where T : Component {
-		go.tag = "Enemy";
 		Scenes.Body<BoxCollider>(go, new Vector3(2, 2, 2));
-		parts["damageTextSpawn"] = parts["powerupSpawn"] = go.transform;
-		Scenes.Set(go.AddComponent<T>(), parts);
+		Scenes.Enemy<T>(go, parts);
 	}
 
 	static void Hazards (GameObject player) {
