@@ -48,7 +48,6 @@ public static class ArenaScene {
 		GameObject go = Scenes.Make("Player", new Vector3(0, 1, 0));
 		go.tag = "Player";
 		Scenes.Moving(go, false).isKinematic = true;
-		Scenes.Body<BoxCollider>(go, new Vector3(1, 2, 1));
 		Animation clips = go.AddComponent<Animation>();
 		clips.AddClip(new AnimationClip("CastUp", 1), "CastUp");
 		clips.AddClip(new AnimationClip("Firebolt", 0.5f), "Firebolt");
@@ -67,6 +66,7 @@ public static class ArenaScene {
 		}
 
 		GameObject stats = Scenes.Make("playerStats", go.transform.position, go.transform);
+		stats.tag = "Player";
 		Scenes.Body<BoxCollider>(stats, new Vector3(1, 2, 1));
 		Player player = Scenes.Fill(stats.AddComponent<Player>());
 		player.deathExplosion = Scenes.Boom("deathExplosion");

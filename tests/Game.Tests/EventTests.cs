@@ -173,9 +173,14 @@ public class EventTests {
 	}
 
 	[Fact]
-	public void WarpCannonsFireAgainAndTheirRailsHurt () {
-		Play.Run(1, Enchant + "set Player Transform.position (30, 1, 30)\nwait 7\n" + NextWave, 21);
-		Assert.True(PlayerPref.Instance.cannonHit >= 8);
+	public void AWarpCannonVolleyHitsOncePerBallAndTheCannonsGoBackAndFireAgain () {
+		string start = Enchant + "set Player Transform.position (30, 1, 30)\nwait 4\n";
+		Play.Run(1, start, 21);
+		Assert.Equal(4, PlayerPref.Instance.cannonHit);
+		for (int i = 1; i <= 4; i++)
+			Assert.True(Vector3.Distance(GameObject.Find("warpCannonSpawn" + i).transform.position, GameObject.Find("cannon" + i + "(Clone)").transform.position) < 0.01f);
+		Play.Run(1, start + "wait 2\n" + NextWave, 21);
+		Assert.InRange(PlayerPref.Instance.cannonHit, 5, 8);
 		Assert.True(PlayerPref.Instance.curHealth < 100 - 3 * PlayerPref.Instance.cannonHit);
 		Assert.Null(GameObject.Find("cannon1(Clone)"));
 	}
