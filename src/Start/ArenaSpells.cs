@@ -80,6 +80,9 @@ public static class ArenaSpells {
 		meteor.DOTzone = Scenes.Boom("DOTzone");
 		for (int i = 0; i < 4; i++)
 			Scenes.Model("meteorPiece", new Vector3(i % 2 * 2 - 1, 0, i / 2 * 2 - 1), go.transform);
+		GameObject impact = Scenes.Make("meteorImpact", Vector3.zero, go.transform);
+		impact.tag = "meteorImpact";
+		impact.AddComponent<meteorImpact>();
 		return Scenes.Prefab(go);
 	}
 

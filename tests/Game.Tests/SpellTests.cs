@@ -75,6 +75,16 @@ public class SpellTests {
 		Assert.Equal(10, breakableMeteor.Instance.blastRadius);
 	}
 
+	[Fact]
+	public void MeteorImpactHitsBufferAndHelidroneOnceAndFallsCleanlyOnPowerCores () {
+		Play.Run(3, "wait 1.5\n" + Choose("meteor") + Mana + "set Player Transform.localPosition (21,1,2)\npress 1\nwait 2.5");
+		Assert.Null(GameObject.Find("enemyBuffer"));
+		Assert.Equal(new object[] { 10, 1 }, new object[] { PlayerPref.Instance.curXP, UI.Instance.killCount });
+		Assert.Equal(130, GameObject.Find("EnemyHelidrone").GetComponent<EnemyHelidrone>().curHealth);
+		Play.Run(1, "set ArenaMaster ArenaMaster.wave 5\nset ArenaMaster ArenaMaster.canSpawn true\nwait 0.5\n" + Choose("meteor") + Mana + "set Player Transform.position (21,1,17)\npress 1\nwait 2.5", 34);
+		Assert.Equal(3, GameObject.FindGameObjectsWithTag("Enemy").Count(e => e.name == "powerCore(Clone)"));
+	}
+
 	[Theory]
 	[InlineData(1, 50)]
 	[InlineData(2, 62)]

@@ -134,13 +134,10 @@ public class TestSceneTests {
 	}
 
 	[Fact]
-	public void BufferLosesHealthToIgniteAndMeteorShowsItAndDiesGivingXp () {
-		string printed = Play.Run(3, "set Player Transform.localPosition (10,1,10)\nset Player Ignite.igniteOn true\nwait 0.1\ninspect enemyBuffer\nset enemyBuffer enemyBuffer.meteorRange true\nwait 0.1");
-		Assert.Contains("curHealth = 10", printed);
+	public void BufferLosesHealthToIgniteAndShowsIt () {
+		Play.Run(3, "set Player Transform.localPosition (10,1,10)\nset Player Ignite.igniteOn true\nwait 0.1");
+		Assert.Equal(10, GameObject.Find("enemyBuffer").GetComponent<enemyBuffer>().curHealth);
 		Assert.Equal("5", GameObject.Find("DamageText(Clone)").GetComponent<TextMesh>().text);
-		Assert.Null(GameObject.Find("enemyBuffer"));
-		Assert.Equal(10, Stats.curXP);
-		Assert.Equal(1, UI.Instance.killCount);
 	}
 
 	[Fact]
@@ -152,9 +149,9 @@ public class TestSceneTests {
 	}
 
 	[Fact]
-	public void HelidroneLosesHealthToIgniteAndOnceToAMeteor () {
-		Play.Run(3, "set Player Transform.localPosition (20,1,-10)\nset Player Ignite.igniteOn true\nwait 0.1\nset EnemyHelidrone EnemyHelidrone.meteorRange true\nwait 0.5");
-		Assert.Equal(125, GameObject.Find("EnemyHelidrone").GetComponent<EnemyHelidrone>().curHealth);
+	public void HelidroneLosesHealthToIgnite () {
+		Play.Run(3, "set Player Transform.localPosition (20,1,-10)\nset Player Ignite.igniteOn true\nwait 0.6");
+		Assert.Equal(145, GameObject.Find("EnemyHelidrone").GetComponent<EnemyHelidrone>().curHealth);
 	}
 
 	[Fact]
@@ -227,8 +224,9 @@ public class TestSceneTests {
 
 	[Fact]
 	public void MeteorOnTheGroundIsGoneAndClearsMeteorPresent () {
-		Play.Run(3, "set enemyBuffer enemyBuffer.enabled false\nset EnemyHelidrone EnemyHelidrone.enabled false\nset Player MeteorSpawn.meteorPresent true\nwait 1.5");
+		Play.Run(3, "press tab\nclick meteorButtonTexture\npress tab\nset PlayerPref(Clone) PlayerPref.curMana 100\npress 1\nwait 0.9");
 		Assert.Null(GameObject.Find("Meteor"));
+		Assert.True(At("meteor(Clone)").y > 10);
 		Assert.False(MeteorSpawn.Instance.meteorPresent);
 		Assert.True(At("MeteorParticle").y < 0 && At("addExplosionForce").y < 10);
 	}
