@@ -158,7 +158,11 @@ public static class ArenaScene {
 
 		Dictionary<string, object> enemy = EnemyParts();
 		parts["bitbot"] = Bitbot(enemy);
-		parts["boomer"] = Enemy<enemyBoomer>(Robot("boomer"), "Boomer_XP_text", "Boomer_Credit_text", enemy);
+		GameObject boomer = Robot("boomer");
+		Animation move = Scenes.Model("boomerModel", Vector3.zero, boomer.transform).AddComponent<Animation>();
+		move.AddClip(new AnimationClip("move", 1), "move");
+		parts["boomer"] = Enemy<enemyBoomer>(boomer, "Boomer_XP_text", "Boomer_Credit_text", enemy);
+		boomer.GetComponent<enemyBoomer>().boomerModel = move.transform;
 		parts["agressor"] = Enemy<EnemyAgressor>(Robot("Agressor"), "Agressor_XP_text", "Agressor_Credit_text", enemy);
 		GameObject tank = Robot("Tank");
 		Transform flame = Scenes.Make("flameSpot", new Vector3(0, 0, 3), tank.transform).transform;

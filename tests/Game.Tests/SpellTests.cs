@@ -252,6 +252,17 @@ public class SpellTests {
 	}
 
 	[Fact]
+	public void BlueScreenRuneStunsABoomerNearAnIgniteKillForThreeSeconds () {
+		string stun = Set("ignitePerkA", 1) + Choose("ignite") + "wait 1.2\nset Agressor(Clone) Transform.position 0,1,10\nset Agressor(Clone) EnemyAgressor.curHealth 1\n"
+			+ "set boomer(Clone) Transform.position 0,1,15\nset boomer(Clone) enemyBoomer.maxHealth 1000\nset boomer(Clone) enemyBoomer.curHealth 1000\n" + Mana + "press 1\nwait 1\n";
+		for (int after = 0; after < 2; after++) {
+			Play.Run(1, stun + (after == 1 ? "wait 3" : ""));
+			GameObject boomer = GameObject.Find("boomer(Clone)");
+			Assert.Equal(new[] { after, after * 10f }, new[] { boomer.GetComponent<enemyBoomer>().boomerModel.animation["move"].speed, boomer.GetComponent<NavMeshAgent>().speed });
+		}
+	}
+
+	[Fact]
 	public void BlastingRuneWidensTheMeteorBlast () {
 		Play.Run(1, Set("meteorPerkD", 1) + Choose("meteor") + Foe(15) + "press 1\nwait 2");
 		Assert.Contains(Lost(), new float[] { -MeteorSpawn.Instance.damage, -MeteorSpawn.Instance.damage * PlayerPref.Instance.critMultiplier });
