@@ -38,7 +38,8 @@ namespace UnityEngine
 
 		public static void Start(int scene, int seed)
 		{
-			objects.Clear(); coroutines.Clear(); invokes.Clear(); destroys.Clear();
+			foreach (GameObject g in objects.ToList()) DestroyNow(g);
+			coroutines.Clear(); invokes.Clear(); destroys.Clear();
 			frame = 0; pendingLevel = -1; fixedTime = 0;
 			Time.time = 0; Time.timeScale = 1; Time.deltaTime = 0;
 			Screen.Reset();

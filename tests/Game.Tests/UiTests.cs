@@ -1,4 +1,7 @@
+using System.Globalization;
 using System.IO;
+using System.Linq;
+using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
 
@@ -47,11 +50,14 @@ public class UiTests {
 	}
 
 	[Fact]
-	public void LevelTwelveUpgradesIgnite () {
-		string screen = Play.Run(1, "set PlayerPref(Clone) PlayerPref.level 11\nset PlayerPref(Clone) PlayerPref.curXP 150\nwait 0.1\nscreen");
+	public void LevelTwelveUpgradesIgniteAndShowsItsThreeAnnouncementsOneUnderAnother () {
+		string screen = Play.Run(1, "set PlayerPref(Clone) PlayerPref.level 11\nset PlayerPref(Clone) PlayerPref.curXP 150\nwait 0.1\nscreen\nwait 3\nscreen");
 		Assert.Equal(12, PlayerPref.Instance.level);
 		Assert.Equal(2, PlayerPref.Instance.igniteLevel);
-		Assert.Contains("Box \"SPELL UPGRADE: \\nIgnite rank 2\"", screen);
+		float[] tops = new[] { "LEVEL 12!", "SPELL UPGRADE: \\nIgnite rank 2", "UNLOCKED \\nBasic Ignite Runes" }
+			.Select(text => float.Parse(Regex.Match(screen, "Box \"" + Regex.Escape(text) + "\" \\(x:\\S+ y:([0-9.]+)").Groups[1].Value, CultureInfo.InvariantCulture)).ToArray();
+		Assert.True(tops[1] - tops[0] >= 100 && tops[2] - tops[1] >= 100, string.Join(", ", tops));
+		Assert.DoesNotContain("Ignite", screen.Substring(screen.LastIndexOf("mainUI")));
 	}
 
 	[Fact]

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 
 public class AchievementScript : MonoBehaviour {
@@ -10,14 +11,18 @@ public class AchievementScript : MonoBehaviour {
 
 	public float lifetime = 3f;
 
+	static List<AchievementScript> shown = new List<AchievementScript>();
+
 	void Start () {
+		shown.Add(this);
 		Destroy(gameObject, lifetime);
 	}
 
 	void OnGUI () {
+		shown.RemoveAll(a => a == null);
 		float margin = AchievemntManager.Instance.edgeMargin;
 		float height = AchievemntManager.Instance.height;
-		Rect box = new Rect(Screen.width / 2 - 200, margin, 400, height);
+		Rect box = new Rect(Screen.width / 2 - 200, margin + shown.IndexOf(this) * (height + margin), 400, height);
 		Rect picture = new Rect(box.x + margin, box.y + margin, height - margin * 2, height - margin * 2);
 
 		GUI.DrawTexture(box, announcement);
