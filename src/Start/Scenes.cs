@@ -12,6 +12,7 @@ public static class Scenes {
 		Engine.AddScene("arena", ArenaScene.Build);
 		Engine.AddScene("defense", DefenseScene.Build);
 		Engine.AddScene("test", TestScene.Build);
+		Engine.AddScene("pillar", PillarScene.Build);
 		GameObject trail = new GameObject("trail1");
 		trail.AddComponent<TrailRenderer>();
 		Engine.AddResource("trail1", Engine.Prefab(trail));

@@ -4,19 +4,23 @@ using UnityEngine;
 public static class TestScene {
 
 	public static void Build () {
-		ArenaScene.Build(false);
-		GameObject player = GameObject.Find("Player");
+		GameObject player = Base();
 		Pieces(player);
 		Tower();
 		Enemies(player);
 		Hazards(player);
 	}
 
-	static void Pieces (GameObject player) {
+	public static GameObject Base () {
+		ArenaScene.Build(false);
+		GameObject player = GameObject.Find("Player");
 		player.AddComponent<NetworkView>();
 		player.AddComponent<addComponents>();
 		Scenes.Make("lineTo", player.transform.position, player.transform);
+		return player;
+	}
 
+	static void Pieces (GameObject player) {
 		GameObject cube = Scenes.Model("Button", new Vector3(-5, 1, -5));
 		Button button = Scenes.Fill(cube.AddComponent<Button>());
 		button.source = Scenes.Make("source", new Vector3(-5, 2.5f, -5), cube.transform);
@@ -26,11 +30,6 @@ public static class TestScene {
 		Teleport second = Pad("Teleport2", new Vector3(40, 0, 0), new Vector3(12, 1, -6), player);
 		first.other = second.transform;
 		second.other = first.transform;
-
-		GameObject pillar = Scenes.Model("speedPillar", new Vector3(-45, 1, 0));
-		speedPillar speed = pillar.AddComponent<speedPillar>();
-		speed.beam = Scenes.Make("beam", pillar.transform.position, pillar.transform).AddComponent<LineRenderer>();
-		speed.beamFrom = pillar.transform;
 
 		Zone("timeZone", new Vector3(0, 1, -25), 10).AddComponent<timeZone>();
 
@@ -114,6 +113,7 @@ public static class TestScene {
 		Enemy<enemyBuffer>(Scenes.Model("enemyBuffer", new Vector3(15, 1, 20)), parts);
 		GameObject drone = Scenes.Model("EnemyHelidrone", new Vector3(27, 6, -15));
 		parts["lineCheck"] = Scenes.Make("lineCheck", drone.transform.position + new Vector3(0, 0, 2.5f), drone.transform).transform;
+		parts["powerupSpawn"] = Scenes.Make("powerupSpawn", new Vector3(27, 0, -15), drone.transform).transform;
 		Enemy<EnemyHelidrone>(drone, parts);
 
 		GameObject charger = Scenes.Model("charger", Vector3.zero);

@@ -4,7 +4,7 @@ using Xunit;
 
 public class TestSceneTests {
 
-	const string Chosen = "press tab\nclick igniteButtonTexture\nclick meteorButtonTexture\nclick sprintButtonTexture\nclick firebreathButtonTexture\npress tab\n";
+	const string SprintChosen = "press tab\nclick sprintButtonTexture\npress tab\nset Player Transform.eulerAngles 0,0,0\n";
 
 	static int Count (string printed, string name) {
 		return Regex.Matches(printed, "^ *" + Regex.Escape(name) + " \\[", RegexOptions.Multiline).Count;
@@ -26,9 +26,11 @@ public class TestSceneTests {
 	}
 
 	[Fact]
-	public void SpeedKeyGivesThirtyForTwoSecondsThenTen () {
-		string printed = Play.Run(3, Chosen + "set speedPillar speedPillar.enabled false\npress 2\ninspect Player\nwait 2");
-		Assert.Contains("ForwardSpeed = 30", printed);
+	public void SpeedGivesAThirtyUnitWalkForTwoSecondsThenTen () {
+		Play.Run(3, SprintChosen + "click Speed\nset Player Transform.eulerAngles 0,0,0\nhold w 1");
+		Assert.Equal(30, TP_Motor.Instance.ForwardSpeed);
+		Assert.Equal(30, At("Player").z, 0);
+		Play.Run(3, SprintChosen + "click Speed\nwait 2.1");
 		Assert.Equal(10, TP_Motor.Instance.ForwardSpeed);
 	}
 
@@ -67,10 +69,10 @@ public class TestSceneTests {
 
 	[Fact]
 	public void SpeedPillarBeamsToLineToAndSpeedsUpThePlayerNearIt () {
-		Play.Run(3, "set Player Sprint.enabled false\nhold a 0.7");
+		Play.Run(4, SprintChosen + "hold a 0.7");
 		Assert.Equal(At("lineTo"), GameObject.Find("beam").GetComponent<LineRenderer>().positions[1]);
 		Assert.Equal(new[] { 50f, 50f, 50f }, new[] { TP_Motor.Instance.ForwardSpeed, TP_Motor.Instance.BackwardSpeed, TP_Motor.Instance.StrafingSpeed });
-		Play.Run(3, "set Player Sprint.enabled false\nwait 0.1");
+		Play.Run(4, "wait 0.1");
 		Assert.Equal(At("speedPillar"), GameObject.Find("beam").GetComponent<LineRenderer>().positions[1]);
 		Assert.Equal(25, TP_Motor.Instance.ForwardSpeed);
 	}
@@ -155,6 +157,13 @@ public class TestSceneTests {
 	}
 
 	[Fact]
+	public void KilledHelidroneDropsAPickupOnTheGroundThatWalkingOntoCollects () {
+		Play.Run(3, "set EnemyHelidrone EnemyHelidrone.curHealth 0\nwait 0.1\nset Player Transform.position (27,1,-5)\nhold s 0.5");
+		Assert.Equal(60, Stats.curXP);
+		Assert.Null(GameObject.Find("powerupXP(Clone)"));
+	}
+
+	[Fact]
 	public void HelidroneShootsAPlayerItCannotSeeAndTheShotHurts () {
 		Play.Run(3, "wait 1.5");
 		Assert.Equal(new object[] { 100f, 0 }, new object[] { Stats.curHealth, Stats.spawnerHit });
@@ -189,17 +198,19 @@ public class TestSceneTests {
 
 	[Fact]
 	public void SlowZoneSlowsThePlayerInsideAndRestoresOnLeaving () {
-		Play.Run(3, "set speedPillar speedPillar.enabled false\nset Player Transform.localPosition (15,1,-8)\nhold s 0.4");
+		string printed = Play.Run(3, "set Player Transform.localPosition (15,1,-8)\nhold s 0.4\nscene\nhold s 0.5");
 		Assert.True(Player.Instance.slowed);
 		Assert.Equal(new[] { 10f, 10f, 10f }, new[] { TP_Motor.Instance.ForwardSpeed, TP_Motor.Instance.BackwardSpeed, TP_Motor.Instance.StrafingSpeed });
-		Play.Run(3, "set speedPillar speedPillar.enabled false\nset Player Transform.localPosition (15,1,-8)\nhold s 0.4\nhold w 1");
+		float entered = float.Parse(Regex.Match(printed, @"Player \[Player\] \(\S+, \S+, (\S+)\)").Groups[1].Value, System.Globalization.CultureInfo.InvariantCulture);
+		Assert.Equal(5, entered - At("Player").z, 0);
+		Play.Run(3, "set Player Transform.localPosition (15,1,-8)\nhold s 0.4\nhold w 1");
 		Assert.False(Player.Instance.slowed);
 		Assert.Equal(Stats.moveSpeed, TP_Motor.Instance.ForwardSpeed);
 	}
 
 	[Fact]
 	public void SlowZoneLeavesAPlayerImmuneToSlow () {
-		Play.Run(3, "set speedPillar speedPillar.enabled false\nset PlayerPref(Clone) PlayerPref.immuneToSlow true\nset Player Transform.localPosition (15,1,-8)\nhold s 0.4");
+		Play.Run(3, "set PlayerPref(Clone) PlayerPref.immuneToSlow true\nset Player Transform.localPosition (15,1,-8)\nhold s 0.4");
 		Assert.False(Player.Instance.slowed);
 		Assert.Equal(25, TP_Motor.Instance.ForwardSpeed);
 	}
