@@ -14,6 +14,11 @@ public class TestSceneTests {
 		return GameObject.Find(name).transform.position;
 	}
 
+	static float PrintedPlayer (string printed, int axis) {
+		string at = Regex.Match(printed, @"Player \[Player\] \((.+?)\)").Groups[1].Value;
+		return float.Parse(at.Split(',')[axis], System.Globalization.CultureInfo.InvariantCulture);
+	}
+
 	static PlayerPref Stats {
 		get { return PlayerPref.Instance; }
 	}
@@ -37,7 +42,7 @@ public class TestSceneTests {
 	[Fact]
 	public void MegaJumpJumpsHigherForFiveSeconds () {
 		string printed = Play.Run(3, "click Mega Jump\npress space\nwait 0.4\nscene\nwait 5");
-		float height = float.Parse(Regex.Match(printed, @"Player \[Player\] \(\S+, (\S+),").Groups[1].Value, System.Globalization.CultureInfo.InvariantCulture);
+		float height = PrintedPlayer(printed, 1);
 		Assert.True(height > 6, "jumped to " + height);
 		Assert.Equal(10, TP_Motor.Instance.JumpSpeed);
 	}
@@ -201,8 +206,7 @@ public class TestSceneTests {
 		string printed = Play.Run(3, "set Player Transform.localPosition (15,1,-8)\nhold s 0.4\nscene\nhold s 0.5");
 		Assert.True(Player.Instance.slowed);
 		Assert.Equal(new[] { 10f, 10f, 10f }, new[] { TP_Motor.Instance.ForwardSpeed, TP_Motor.Instance.BackwardSpeed, TP_Motor.Instance.StrafingSpeed });
-		float entered = float.Parse(Regex.Match(printed, @"Player \[Player\] \(\S+, \S+, (\S+)\)").Groups[1].Value, System.Globalization.CultureInfo.InvariantCulture);
-		Assert.Equal(5, entered - At("Player").z, 0);
+		Assert.Equal(5, PrintedPlayer(printed, 2) - At("Player").z, 0);
 		Play.Run(3, "set Player Transform.localPosition (15,1,-8)\nhold s 0.4\nhold w 1");
 		Assert.False(Player.Instance.slowed);
 		Assert.Equal(Stats.moveSpeed, TP_Motor.Instance.ForwardSpeed);
