@@ -113,7 +113,7 @@ public static class TestScene {
 		Enemy<enemyBuffer>(Scenes.Model("enemyBuffer", new Vector3(15, 1, 20)), parts);
 		GameObject drone = Scenes.Model("EnemyHelidrone", new Vector3(27, 6, -15));
 		parts["lineCheck"] = Scenes.Make("lineCheck", drone.transform.position + new Vector3(0, 0, 2.5f), drone.transform).transform;
-		parts["powerupSpawn"] = Scenes.Make("powerupSpawn", Vector3.Scale(drone.transform.position, new Vector3(1, 0, 1)), drone.transform).transform;
+		parts["powerupSpawn"] = Scenes.Make("powerupSpawn", Vector3.Scale(drone.transform.position, new Vector3(1, 0, 1))).transform;
 		Enemy<EnemyHelidrone>(drone, parts);
 
 		GameObject charger = Scenes.Model("charger", Vector3.zero);

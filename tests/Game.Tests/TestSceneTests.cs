@@ -5,6 +5,7 @@ using Xunit;
 public class TestSceneTests {
 
 	const string SprintChosen = "press tab\nclick sprintButtonTexture\npress tab\nset Player Transform.eulerAngles 0,0,0\n";
+	const string IgniteChosen = "press tab\nclick igniteButtonTexture\npress tab\nset PlayerPref(Clone) PlayerPref.curMana 100\n";
 
 	static int Count (string printed, string name) {
 		return Regex.Matches(printed, "^ *" + Regex.Escape(name) + " \\[", RegexOptions.Multiline).Count;
@@ -142,7 +143,7 @@ public class TestSceneTests {
 
 	[Fact]
 	public void BufferLosesHealthToIgniteAndShowsIt () {
-		Play.Run(3, "set Player Transform.localPosition (10,1,10)\nset Player Ignite.igniteOn true\nwait 0.1");
+		Play.Run(3, IgniteChosen + "set Player Transform.localPosition (10,1,10)\npress 1\nwait 0.1");
 		Assert.Equal(10, GameObject.Find("enemyBuffer").GetComponent<enemyBuffer>().curHealth);
 		Assert.Equal("5", GameObject.Find("DamageText(Clone)").GetComponent<TextMesh>().text);
 	}
@@ -157,13 +158,14 @@ public class TestSceneTests {
 
 	[Fact]
 	public void HelidroneLosesHealthToIgnite () {
-		Play.Run(3, "set Player Transform.localPosition (20,1,-10)\nset Player Ignite.igniteOn true\nwait 0.6");
+		Play.Run(3, IgniteChosen + "set Player Transform.localPosition (20,1,-10)\npress 1\nwait 0.6");
 		Assert.Equal(145, GameObject.Find("EnemyHelidrone").GetComponent<EnemyHelidrone>().curHealth);
 	}
 
 	[Fact]
-	public void KilledHelidroneDropsAPickupOnTheGroundThatWalkingOntoCollects () {
-		Play.Run(3, "set EnemyHelidrone EnemyHelidrone.curHealth 0\nwait 0.1\nset Player Transform.position (27,1,-5)\nhold s 0.5");
+	public void HelidroneIgnitedFromUnderItDropsAPickupOnTheGroundThatThePlayerCollects () {
+		Play.Run(3, IgniteChosen + "set Player Transform.position (27,1,-15)\nset EnemyHelidrone EnemyHelidrone.curHealth 5\npress 1\nwait 0.5", 12);
+		Assert.Null(GameObject.Find("EnemyHelidrone"));
 		Assert.Equal(60, Stats.curXP);
 		Assert.Null(GameObject.Find("powerupXP(Clone)"));
 	}
