@@ -5,7 +5,6 @@ using Xunit;
 public class TestSceneTests {
 
 	const string SprintChosen = "press tab\nclick sprintButtonTexture\npress tab\nset Player Transform.eulerAngles 0,0,0\n";
-	const string IgniteChosen = "press tab\nclick igniteButtonTexture\npress tab\nset PlayerPref(Clone) PlayerPref.curMana 100\n";
 
 	static int Count (string printed, string name) {
 		return Regex.Matches(printed, "^ *" + Regex.Escape(name) + " \\[", RegexOptions.Multiline).Count;
@@ -18,6 +17,10 @@ public class TestSceneTests {
 	static float PrintedPlayer (string printed, int axis) {
 		string at = Regex.Match(printed, @"Player \[Player\] \((.+?)\)").Groups[1].Value;
 		return float.Parse(at.Split(',')[axis], System.Globalization.CultureInfo.InvariantCulture);
+	}
+
+	static string Chosen (string spell) {
+		return "press tab\nclick " + spell + "ButtonTexture\npress tab\nset PlayerPref(Clone) PlayerPref.curMana 100\n";
 	}
 
 	static PlayerPref Stats {
@@ -143,14 +146,14 @@ public class TestSceneTests {
 
 	[Fact]
 	public void BufferLosesHealthToIgniteAndShowsIt () {
-		Play.Run(3, IgniteChosen + "set Player Transform.localPosition (10,1,10)\npress 1\nwait 0.1");
+		Play.Run(3, Chosen("ignite") + "set Player Transform.localPosition (10,1,10)\npress 1\nwait 0.1");
 		Assert.Equal(10, GameObject.Find("enemyBuffer").GetComponent<enemyBuffer>().curHealth);
 		Assert.Equal("5", GameObject.Find("DamageText(Clone)").GetComponent<TextMesh>().text);
 	}
 
 	[Fact]
 	public void HelidroneLosesHealthToFirebreathUpCloseAndDiesGivingXp () {
-		Play.Run(3, "press tab\nclick firebreathButtonTexture\npress tab\nset PlayerPref(Clone) PlayerPref.curMana 100\nset Player Transform.localPosition (26,1,-14)\nset EnemyHelidrone EnemyHelidrone.curHealth 9\nhold mouse 1 0.5");
+		Play.Run(3, Chosen("firebreath") + "set Player Transform.localPosition (26,1,-14)\nset EnemyHelidrone EnemyHelidrone.curHealth 9\nhold mouse 1 0.5");
 		Assert.Equal("3", GameObject.Find("DamageText(Clone)").GetComponent<TextMesh>().text);
 		Assert.Null(GameObject.Find("EnemyHelidrone"));
 		Assert.Equal(10, Stats.curXP);
@@ -158,13 +161,13 @@ public class TestSceneTests {
 
 	[Fact]
 	public void HelidroneLosesHealthToIgnite () {
-		Play.Run(3, IgniteChosen + "set Player Transform.localPosition (20,1,-10)\npress 1\nwait 0.6");
+		Play.Run(3, Chosen("ignite") + "set Player Transform.localPosition (20,1,-10)\npress 1\nwait 0.6");
 		Assert.Equal(145, GameObject.Find("EnemyHelidrone").GetComponent<EnemyHelidrone>().curHealth);
 	}
 
 	[Fact]
 	public void HelidroneIgnitedFromUnderItDropsAPickupOnTheGroundThatThePlayerCollects () {
-		Play.Run(3, IgniteChosen + "set Player Transform.position (27,1,-15)\nset EnemyHelidrone EnemyHelidrone.curHealth 5\npress 1\nwait 0.5", 12);
+		Play.Run(3, Chosen("ignite") + "set Player Transform.position (27,1,-15)\nset EnemyHelidrone EnemyHelidrone.curHealth 5\npress 1\nwait 0.5", 12);
 		Assert.Null(GameObject.Find("EnemyHelidrone"));
 		Assert.Equal(60, Stats.curXP);
 		Assert.Null(GameObject.Find("powerupXP(Clone)"));
@@ -241,7 +244,7 @@ public class TestSceneTests {
 
 	[Fact]
 	public void MeteorOnTheGroundIsGoneAndClearsMeteorPresent () {
-		Play.Run(3, "press tab\nclick meteorButtonTexture\npress tab\nset PlayerPref(Clone) PlayerPref.curMana 100\npress 1\nwait 0.9");
+		Play.Run(3, Chosen("meteor") + "press 1\nwait 0.9");
 		Assert.Null(GameObject.Find("Meteor"));
 		Assert.True(At("meteor(Clone)").y > 10);
 		Assert.False(MeteorSpawn.Instance.meteorPresent);
