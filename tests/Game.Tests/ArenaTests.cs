@@ -113,6 +113,16 @@ public class ArenaTests {
 	}
 
 	[Fact]
+	public void GameOverClearsTheRobotsWithoutCreditingThePlayer () {
+		string[] scenes = Play.Run(1, "set ArenaMaster ArenaMaster.chanceToDropPowerup 100\nwait 1.2\nscene\nset PlayerPref(Clone) PlayerPref.curHealth -1\nwait 3.3\nscene", 98).Split("arenaFloor");
+		Assert.All(new[] { "Tank", "Agressor", "boomer", "bitbot" }, robot => Assert.Contains(robot + "(Clone) [Enemy]", scenes[1]));
+		Assert.True(UI.Instance.gameOverScreen);
+		Assert.Equal(0, Count(scenes[2], "[Enemy]") + Count(scenes[2], "XPText") + Count(scenes[2], "powerupHP"));
+		Assert.Equal(new[] { 0, 0 }, new[] { UI.Instance.killCount, PlayerPref.Instance.curXP });
+		Assert.Equal(10000, PlayerPref.Instance.credits);
+	}
+
+	[Fact]
 	public void WalkingOntoAHealthPickupHealsHalfTheMaxHealth () {
 		Play.Run(1, "set ArenaMaster ArenaMaster.chanceToDropPowerup 100\nset PlayerPref(Clone) PlayerPref.curHealth 20\nmouse 647 384\nhold w 2\npress mouse 0\nwait 0.6\nhold w 1.3");
 		Assert.Equal(70, PlayerPref.Instance.curHealth);

@@ -173,7 +173,7 @@ public class EnemyAgressor : MonoBehaviour {
 	void Update() {
 
 		if (UI.Instance.gameOverScreen)
-			StartCoroutine("Killed");
+			Destroy(gameObject);
 
 		if (!stunned) {
 			transform.LookAt(player);

@@ -227,7 +227,7 @@ public class enemyBitbot : MonoBehaviour {
 	{	
 		if(UI.Instance.gameOverScreen)
 		{
-			StartCoroutine("Killed");
+			Destroy(gameObject);
 		}
 		
 		if(!stunned)

@@ -291,7 +291,7 @@ public class enemyBoomer : MonoBehaviour {
 
 		//if lost game, stop yourself
 		if(UI.Instance.gameOverScreen == true){
-			StartCoroutine("Killed");
+			Destroy(gameObject);
 		}
 
 		if(stunned == false){

@@ -280,7 +280,7 @@ public class EnemyTank : MonoBehaviour
 	{
 		if (UI.Instance.gameOverScreen)
 		{
-			StartCoroutine("Killed");
+			Destroy(gameObject);
 		}
 		transform.LookAt(player);
 		healthBarLength = (Screen.width / 3) / (maxHealth / curHealth);
