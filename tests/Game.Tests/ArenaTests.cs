@@ -113,6 +113,13 @@ public class ArenaTests {
 	}
 
 	[Fact]
+	public void AnAgressorThatRolledADropLeavesAHealthPickup () {
+		string scene = Play.Run(1, "set ArenaMaster ArenaMaster.chanceToDropPowerup 100\nset PlayerPref(Clone) PlayerPref.FireboltcritChance 100\nwait 1\nmouse 377 384\nwait 0.1\npress mouse 0\nwait 1.5\nscene");
+		Assert.Null(GameObject.Find("Agressor(Clone)"));
+		Assert.Contains("powerupHP(Clone) [Untagged] (-60.0, 0.1, -60.0)", scene);
+	}
+
+	[Fact]
 	public void GameOverClearsTheRobotsWithoutCreditingThePlayer () {
 		string[] scenes = Play.Run(1, "set ArenaMaster ArenaMaster.chanceToDropPowerup 100\nwait 1.2\nscene\nset PlayerPref(Clone) PlayerPref.curHealth -1\nwait 3.3\nscene", 98).Split("arenaFloor");
 		Assert.All(new[] { "Tank", "Agressor", "boomer", "bitbot" }, robot => Assert.Contains(robot + "(Clone) [Enemy]", scenes[1]));

@@ -366,6 +366,8 @@ public class EnemyAgressor : MonoBehaviour {
 		}
 
 		ArenaMaster.Instance.mobsSpawned--;
+		if (willDrop)
+			Instantiate(chosenPowerup, new Vector3(transform.position.x, 0.05f, transform.position.z), Quaternion.identity);
 		//Stop particles
 		PS.Stop();
 
