@@ -438,7 +438,7 @@ public class EnemyAgressor : MonoBehaviour {
 		Collider[] colliders = Physics.OverlapSphere(transform.position, 10f);
 		
 		foreach(Collider c in colliders) {
-			c.SendMessageUpwards("Stun", 3, SendMessageOptions.DontRequireReceiver);
+			c.SendMessageUpwards("Stun", 3f, SendMessageOptions.DontRequireReceiver);
 		}
 	}
 

@@ -502,7 +502,7 @@ public class enemyBitbot : MonoBehaviour {
 		Collider[] colliders = Physics.OverlapSphere(transform.position, 10f);
 		foreach (Collider c in colliders)
 		{
-			c.SendMessageUpwards("Stun", 3, SendMessageOptions.DontRequireReceiver);
+			c.SendMessageUpwards("Stun", 3f, SendMessageOptions.DontRequireReceiver);
 		}
 	}
 	

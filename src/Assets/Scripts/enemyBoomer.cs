@@ -604,7 +604,7 @@ public class enemyBoomer : MonoBehaviour {
 		
 		//look through overlap spheres and apply stun
 		foreach(Collider col in hitColliders){
-			col.SendMessageUpwards("Stun",3, SendMessageOptions.DontRequireReceiver); //stuns all for 3 seconds
+			col.SendMessageUpwards("Stun",3f, SendMessageOptions.DontRequireReceiver); //stuns all for 3 seconds
 		}
 	}
 	#endregion

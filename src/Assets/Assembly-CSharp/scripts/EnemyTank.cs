@@ -557,7 +557,7 @@ public class EnemyTank : MonoBehaviour
       	Collider[] cols = Physics.OverlapSphere(transform.position, 10);
        	foreach (Collider col in cols) 
 		{
-           	col.SendMessageUpwards("Stun", 3, SendMessageOptions.DontRequireReceiver );
+           	col.SendMessageUpwards("Stun", 3f, SendMessageOptions.DontRequireReceiver );
        	}
 	}
 	
