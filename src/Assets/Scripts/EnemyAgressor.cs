@@ -1,6 +1,7 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 
 
 public class EnemyAgressor : MonoBehaviour {
@@ -410,7 +411,7 @@ public class EnemyAgressor : MonoBehaviour {
 	}
 
 	private void Unparent() {
-		foreach (Transform child in transform) {
+		foreach (Transform child in transform.Cast<Transform>().ToList()) {
 			child.parent = null;
 			child.gameObject.AddComponent("BoxCollider");
 			child.gameObject.AddComponent("Rigidbody");

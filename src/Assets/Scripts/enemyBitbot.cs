@@ -1,6 +1,7 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 
 public class enemyBitbot : MonoBehaviour {
 	
@@ -471,7 +472,7 @@ public class enemyBitbot : MonoBehaviour {
 	
 	void Unparent()
 	{
-		foreach(Transform t in transform)
+		foreach(Transform t in transform.Cast<Transform>().ToList())
 		{
 			t.parent = null;
 			t.tag = "Debree";

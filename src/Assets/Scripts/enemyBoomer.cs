@@ -1,6 +1,7 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 
 public class enemyBoomer : MonoBehaviour {
 
@@ -565,7 +566,7 @@ public class enemyBoomer : MonoBehaviour {
 	#region Parts that come off when destroyed
 	//Find childs of the boomer which act as the body parts, and break them off
 	void Unparent(){
-		foreach (Transform child in transform) {
+		foreach (Transform child in transform.Cast<Transform>().ToList()) {
 			child.parent = null;
 			child.tag = "Debree";
 			child.gameObject.AddComponent("BoxCollider"); //add rigidbody and boxcollider to debree, or child model
