@@ -225,7 +225,6 @@ public class EnemyAgressor : MonoBehaviour {
 				PlayerPref.Instance.curMana -= manaBurned;
 			} else if (PlayerPref.Instance.meteorManaImmuneLevel == 2 && MeteorSpawn.Instance.castingMeteor) {
 				manaBurned = -10;
-				PlayerPref.Instance.curMana -= manaBurned;
 			} else {
 				manaBurned = 20;
 			}

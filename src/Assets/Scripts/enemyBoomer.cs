@@ -353,7 +353,6 @@ public class enemyBoomer : MonoBehaviour {
 			else if(PlayerPref.Instance.meteorManaImmuneLevel == 2 && MeteorSpawn.Instance.castingMeteor == true){ //if in meteor aoe and has perk
 				//show attack on player mana
 				manaBurned = -10;
-				PlayerPref.Instance.curMana -= manaBurned;
 			}
 			else{
 				manaBurned = 20;

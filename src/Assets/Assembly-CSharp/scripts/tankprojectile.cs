@@ -43,7 +43,7 @@ public class tankprojectile : MonoBehaviour
 	{
 		if (collision.gameObject.name == "Player")
 		{
-			PlayerPref.Instance.curHealth -= 20;
+			PlayerPref.Instance.curHealth -= damage;
 			Destroy();		
 		}
 		else
