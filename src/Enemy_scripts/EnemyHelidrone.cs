@@ -93,10 +93,7 @@ public class EnemyHelidrone : MonoBehaviour {
 		}
 		//- firebreath detection
 		float tempDistance = Vector3.Distance(firebreathPoint.position, transform.position);
-		if (tempDistance < firebreathRange ){
-			firebreathRangeBool = true;
-			
-		}
+		firebreathRangeBool = tempDistance < firebreathRange;
 
 		healthBarLength = Screen.width / 3 / (maxHealth / curHealth);
 
@@ -106,9 +103,7 @@ public class EnemyHelidrone : MonoBehaviour {
 		}
 
 		tempDistance = Vector3.Distance(transform.position, player.position);
-		if(tempDistance < 20f){
-			igniteRange = true;
-		}
+		igniteRange = tempDistance < 20f;
 
 		if(igniteRange && Ignite.Instance.igniteOn && !takingIgniteDamage){
 			StartCoroutine("takeIgniteDamage");
@@ -131,9 +126,7 @@ public class EnemyHelidrone : MonoBehaviour {
 			meteorHitOnce = false;
 			Transform meteorImpact = GameObject.FindWithTag("meteorImpact").transform;
 			float tempDistance = Vector3.Distance(transform.position, meteorImpact.position);
-			if(tempDistance < 20f){
-				meteorRange = true;
-			}
+			meteorRange = tempDistance < 20f;
 		}
 
 

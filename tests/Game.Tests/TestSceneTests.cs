@@ -27,6 +27,10 @@ public class TestSceneTests {
 		get { return PlayerPref.Instance; }
 	}
 
+	static float[] BufferAndDrone {
+		get { return new[] { GameObject.Find("enemyBuffer").GetComponent<enemyBuffer>().curHealth, GameObject.Find("EnemyHelidrone").GetComponent<EnemyHelidrone>().curHealth }; }
+	}
+
 	[Fact]
 	public void RedParticlesSpawnAtTheSourceAtMostEveryHalfSecond () {
 		string printed = Play.Run(3, "click Red Particles\nclick Red Particles\nwait 0.5\nclick Red Particles\nscene");
@@ -180,6 +184,22 @@ public class TestSceneTests {
 		Play.Run(3, "set Player Transform.localPosition (15,1,-15)\nwait 1.5");
 		Assert.Equal(100 - 2 * Stats.spawnerHit, Stats.curHealth);
 		Assert.True(Stats.spawnerHit > 0);
+	}
+
+	[Fact]
+	public void BufferAndHelidroneTakeNoIgniteOrFirebreathAfterThePlayerLeaves () {
+		string visit = "set Player Transform.localPosition (15,1,15)\nwait 0.1\nset Player Transform.localPosition (26,1,-14)\nwait 0.1\nset Player Transform.localPosition (0,1,0)\n";
+		Play.Run(3, Chosen("ignite") + visit + "press 1\nwait 1");
+		Assert.Equal(new[] { 15f, 150f }, BufferAndDrone);
+		Play.Run(3, Chosen("firebreath") + visit + "hold mouse 1 0.5");
+		Assert.Equal(new[] { 15f, 150f }, BufferAndDrone);
+	}
+
+	[Fact]
+	public void AMeteorFarFromBufferAndHelidroneLeavesThemWhole () {
+		string near = "wait 1.5\nset enemyBuffer enemyBuffer.maxHealth 100\nset enemyBuffer enemyBuffer.curHealth 100\nset Player Transform.localPosition (21,1,2)\npress 1\nwait 2.5\n";
+		Play.Run(3, Chosen("meteor") + near + "set PlayerPref(Clone) PlayerPref.curMana 100\nset Player Transform.localPosition (-40,1,-40)\npress 1\nwait 2.5");
+		Assert.Equal(new[] { 80f, 130f }, BufferAndDrone);
 	}
 
 	[Fact]

@@ -94,15 +94,9 @@ public class enemyBuffer : MonoBehaviour {
 		}
 
 
-		if(Vector3.Distance(firebreathPoint.position, transform.position) < firebreathRange)
-		{
-			firebreathRangeBool = true;
-		}
+		firebreathRangeBool = Vector3.Distance(firebreathPoint.position, transform.position) < firebreathRange;
 
-		if(Vector3.Distance(transform.position, player.position) < 20.0f) 
-		{
-			igniteRange = true;
-		}
+		igniteRange = Vector3.Distance(transform.position, player.position) < 20.0f;
 		
 		if(igniteRange && Ignite.Instance.igniteOn && !takingIgniteDamage)
 		{
@@ -134,8 +128,7 @@ public class enemyBuffer : MonoBehaviour {
 			meteorHitOnce = false;
 			Transform meteorTransform = GameObject.FindWithTag("meteorImpact").transform;
 			
-			if (Vector3.Distance(transform.position, meteorTransform.position) < 20.0f) 
-				meteorRange = true;
+			meteorRange = Vector3.Distance(transform.position, meteorTransform.position) < 20.0f;
 		}
 	}
 
