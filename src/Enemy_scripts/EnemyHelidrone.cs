@@ -88,7 +88,7 @@ public class EnemyHelidrone : MonoBehaviour {
 		}
 
 
-		if(!canShoot() && !cannonShot){
+		if(canShoot() && !cannonShot){
 			StartCoroutine("shootCannon");
 		}
 		//- firebreath detection

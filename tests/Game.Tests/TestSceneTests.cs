@@ -178,10 +178,10 @@ public class TestSceneTests {
 	}
 
 	[Fact]
-	public void HelidroneShootsAPlayerItCannotSeeAndTheShotHurts () {
-		Play.Run(3, "wait 1.5");
-		Assert.Equal(new object[] { 100f, 0 }, new object[] { Stats.curHealth, Stats.spawnerHit });
+	public void HelidroneShootsAPlayerItCanSeeAndTheShotHurts () {
 		Play.Run(3, "set Player Transform.localPosition (15,1,-15)\nwait 1.5");
+		Assert.Equal(new object[] { 100f, 0 }, new object[] { Stats.curHealth, Stats.spawnerHit });
+		Play.Run(3, "wait 1.5");
 		Assert.Equal(100 - 2 * Stats.spawnerHit, Stats.curHealth);
 		Assert.True(Stats.spawnerHit > 0);
 	}
@@ -206,7 +206,7 @@ public class TestSceneTests {
 	public void ChargerSpawnerLaunchesAfterFiveSecondsAndTheChargerHurts () {
 		string printed = Play.Run(3, "set Player Transform.localPosition (-40,1,-20)\nwait 4.9\nscene\nwait 1");
 		Assert.Equal(0, Count(printed, "charger(Clone)"));
-		Assert.Equal(new object[] { 95f, 1 }, new object[] { Stats.curHealth, Stats.chargerHit });
+		Assert.Equal(new object[] { 95f - 2 * Stats.spawnerHit, 1 }, new object[] { Stats.curHealth, Stats.chargerHit });
 		Assert.NotNull(GameObject.Find("boom(Clone)"));
 	}
 
