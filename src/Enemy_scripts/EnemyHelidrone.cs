@@ -185,6 +185,7 @@ public class EnemyHelidrone : MonoBehaviour {
 			Instantiate(chosenPowerup, powerupSpawn.position, powerupSpawn.rotation);
 		}
 
+		ArenaMaster.Instance.mobsSpawned--;
 		UI.Instance.killCount += 1;
 		PlayerPref.Instance.curXP += XPvalue;
 	}

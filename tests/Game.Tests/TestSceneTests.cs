@@ -203,6 +203,13 @@ public class TestSceneTests {
 	}
 
 	[Fact]
+	public void KilledBufferAndHelidroneLeaveTheMobCount () {
+		Play.Run(3, "set enemyBuffer enemyBuffer.curHealth 0\nset EnemyHelidrone EnemyHelidrone.curHealth 0\nwait 0.1");
+		Assert.Null(GameObject.FindWithTag("Enemy"));
+		Assert.Equal(0, ArenaMaster.Instance.mobsSpawned);
+	}
+
+	[Fact]
 	public void ChargerSpawnerLaunchesAfterFiveSecondsAndTheChargerHurts () {
 		string printed = Play.Run(3, "set Player Transform.localPosition (-40,1,-20)\nwait 4.9\nscene\nwait 1");
 		Assert.Equal(0, Count(printed, "charger(Clone)"));

@@ -175,6 +175,7 @@ public class enemyBuffer : MonoBehaviour {
 		if (chosenPowerup != null)
 			Instantiate(chosenPowerup, powerupSpawn.position, powerupSpawn.rotation);
 
+		ArenaMaster.Instance.mobsSpawned--;
 		UI.Instance.killCount++;
 		PlayerPref.Instance.curXP += XPvalue;
 	}
