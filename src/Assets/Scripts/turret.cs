@@ -226,8 +226,6 @@ public class turret : MonoBehaviour {
 
 		Destroy(turretHolder.gameObject);
 
-		Instantiate(boom, transform.position, transform.rotation);
-
 		yield return new WaitForSeconds(1);
 		
 	}
