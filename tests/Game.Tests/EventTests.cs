@@ -118,6 +118,14 @@ public class EventTests {
 	}
 
 	[Fact]
+	public void GameOverClearsTheSpawnersWithoutCreditingThem () {
+		string scene = Play.Run(1, Enchant + "set PlayerPref(Clone) PlayerPref.curHealth -1\nwait 3.1\nscene", 6);
+		Assert.True(UI.Instance.gameOverScreen);
+		Assert.Null(GameObject.Find("spawnerModel"));
+		Assert.DoesNotContain("spawnerCreditText(Clone)", scene);
+	}
+
+	[Fact]
 	public void TurretsFireWithinThirtyAndGiveCreditsAndXPWhenDestroyed () {
 		string printed = Play.Run(1, Strong + Enchant + "wait 2\n" + Aim(45) + "inspect PlayerPref(Clone)\nset Player Transform.position (-10, 1, 10)\nwait 3\n" + NextWave, 14);
 		Assert.Contains("    curHealth = 100\n", printed);

@@ -173,7 +173,7 @@ public class enemySpawner : MonoBehaviour {
 	
 	void Update () {
 		if (UI.Instance.gameOverScreen == true) {
-			StartCoroutine("Killed");
+			Destroy(gameObject);
 		}
 	
 		healthBarLength = (Screen.width / 3) / (maxHealth / curHealth); //length of enemy health bar in playHUD on GUI layer
@@ -320,7 +320,6 @@ public class enemySpawner : MonoBehaviour {
 		PlayerPref.Instance.credits += ArenaMaster.Instance.spawnerCreditValue;
 		PlayerPref.Instance.curXP += Mathf.RoundToInt(ArenaMaster.Instance.SpawnerXPvalue);
 		Destroy(gameObject);
-		Instantiate (boom, transform.position, transform.rotation);
 		
 		yield return new WaitForSeconds(1);
 	}
