@@ -88,15 +88,12 @@ public class EnemyHelidrone : MonoBehaviour {
 		}
 
 
-		if(!canShoot() && !cannonShot){
+		if(canShoot() && !cannonShot){
 			StartCoroutine("shootCannon");
 		}
 		//- firebreath detection
 		float tempDistance = Vector3.Distance(firebreathPoint.position, transform.position);
-		if (tempDistance < firebreathRange ){
-			firebreathRangeBool = true;
-			
-		}
+		firebreathRangeBool = tempDistance < firebreathRange;
 
 		healthBarLength = Screen.width / 3 / (maxHealth / curHealth);
 
@@ -106,9 +103,7 @@ public class EnemyHelidrone : MonoBehaviour {
 		}
 
 		tempDistance = Vector3.Distance(transform.position, player.position);
-		if(tempDistance < 20f){
-			igniteRange = true;
-		}
+		igniteRange = tempDistance < 20f;
 
 		if(igniteRange && Ignite.Instance.igniteOn && !takingIgniteDamage){
 			StartCoroutine("takeIgniteDamage");
@@ -131,9 +126,7 @@ public class EnemyHelidrone : MonoBehaviour {
 			meteorHitOnce = false;
 			Transform meteorImpact = GameObject.FindWithTag("meteorImpact").transform;
 			float tempDistance = Vector3.Distance(transform.position, meteorImpact.position);
-			if(tempDistance < 20f){
-				meteorRange = true;
-			}
+			meteorRange = tempDistance < 20f;
 		}
 
 
@@ -192,6 +185,7 @@ public class EnemyHelidrone : MonoBehaviour {
 			Instantiate(chosenPowerup, powerupSpawn.position, powerupSpawn.rotation);
 		}
 
+		ArenaMaster.Instance.mobsSpawned--;
 		UI.Instance.killCount += 1;
 		PlayerPref.Instance.curXP += XPvalue;
 	}

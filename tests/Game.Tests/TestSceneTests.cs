@@ -27,6 +27,10 @@ public class TestSceneTests {
 		get { return PlayerPref.Instance; }
 	}
 
+	static float[] BufferAndDrone {
+		get { return new[] { GameObject.Find("enemyBuffer").GetComponent<enemyBuffer>().curHealth, GameObject.Find("EnemyHelidrone").GetComponent<EnemyHelidrone>().curHealth }; }
+	}
+
 	[Fact]
 	public void RedParticlesSpawnAtTheSourceAtMostEveryHalfSecond () {
 		string printed = Play.Run(3, "click Red Particles\nclick Red Particles\nwait 0.5\nclick Red Particles\nscene");
@@ -174,19 +178,42 @@ public class TestSceneTests {
 	}
 
 	[Fact]
-	public void HelidroneShootsAPlayerItCannotSeeAndTheShotHurts () {
-		Play.Run(3, "wait 1.5");
-		Assert.Equal(new object[] { 100f, 0 }, new object[] { Stats.curHealth, Stats.spawnerHit });
+	public void HelidroneShootsAPlayerItCanSeeAndTheShotHurts () {
 		Play.Run(3, "set Player Transform.localPosition (15,1,-15)\nwait 1.5");
+		Assert.Equal(new object[] { 100f, 0 }, new object[] { Stats.curHealth, Stats.spawnerHit });
+		Play.Run(3, "wait 1.5");
 		Assert.Equal(100 - 2 * Stats.spawnerHit, Stats.curHealth);
 		Assert.True(Stats.spawnerHit > 0);
+	}
+
+	[Fact]
+	public void BufferAndHelidroneTakeNoIgniteOrFirebreathAfterThePlayerLeaves () {
+		string visit = "set Player Transform.localPosition (15,1,15)\nwait 0.1\nset Player Transform.localPosition (26,1,-14)\nwait 0.1\nset Player Transform.localPosition (0,1,0)\n";
+		Play.Run(3, Chosen("ignite") + visit + "press 1\nwait 1");
+		Assert.Equal(new[] { 15f, 150f }, BufferAndDrone);
+		Play.Run(3, Chosen("firebreath") + visit + "hold mouse 1 0.5");
+		Assert.Equal(new[] { 15f, 150f }, BufferAndDrone);
+	}
+
+	[Fact]
+	public void AMeteorFarFromBufferAndHelidroneLeavesThemWhole () {
+		string near = "wait 1.5\nset enemyBuffer enemyBuffer.maxHealth 100\nset enemyBuffer enemyBuffer.curHealth 100\nset Player Transform.localPosition (21,1,2)\npress 1\nwait 2.5\n";
+		Play.Run(3, Chosen("meteor") + near + "set PlayerPref(Clone) PlayerPref.curMana 100\nset Player Transform.localPosition (-40,1,-40)\npress 1\nwait 2.5");
+		Assert.Equal(new[] { 80f, 130f }, BufferAndDrone);
+	}
+
+	[Fact]
+	public void KilledBufferAndHelidroneLeaveTheMobCount () {
+		Play.Run(3, "set enemyBuffer enemyBuffer.curHealth 0\nset EnemyHelidrone EnemyHelidrone.curHealth 0\nwait 0.1");
+		Assert.Null(GameObject.FindWithTag("Enemy"));
+		Assert.Equal(0, ArenaMaster.Instance.mobsSpawned);
 	}
 
 	[Fact]
 	public void ChargerSpawnerLaunchesAfterFiveSecondsAndTheChargerHurts () {
 		string printed = Play.Run(3, "set Player Transform.localPosition (-40,1,-20)\nwait 4.9\nscene\nwait 1");
 		Assert.Equal(0, Count(printed, "charger(Clone)"));
-		Assert.Equal(new object[] { 95f, 1 }, new object[] { Stats.curHealth, Stats.chargerHit });
+		Assert.Equal(new object[] { 95f - 2 * Stats.spawnerHit, 1 }, new object[] { Stats.curHealth, Stats.chargerHit });
 		Assert.NotNull(GameObject.Find("boom(Clone)"));
 	}
 
