@@ -77,6 +77,13 @@ public class TestSceneTests {
 	}
 
 	[Fact]
+	public void AFireboltOverAPadPortsNobody () {
+		Play.Run(3, "set Player Transform.eulerAngles 0,90,0\npress mouse 0\nwait 0.5");
+		Assert.Equal(Vector3.up, At("Player"));
+		Assert.True(GameObject.Find("Teleport1").GetComponent<Teleport>().ready);
+	}
+
+	[Fact]
 	public void SpeedPillarBeamsToLineToAndSpeedsUpThePlayerNearIt () {
 		Play.Run(4, SprintChosen + "hold a 0.7");
 		Assert.Equal(At("lineTo"), GameObject.Find("beam").GetComponent<LineRenderer>().positions[1]);

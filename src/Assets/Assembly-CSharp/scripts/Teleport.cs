@@ -30,9 +30,9 @@ public class Teleport : MonoBehaviour
 		}
 	}
 	
-	void OnTriggerEnter()
+	void OnTriggerEnter(Collider collider)
 	{
-		if (ready)
+		if (ready && collider.gameObject.tag == "Player")
 		{
 			StartCoroutine("Port");
 		}
