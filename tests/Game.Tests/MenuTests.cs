@@ -38,12 +38,12 @@ public class MenuTests {
 	[Fact]
 	public void ContinueLoadsTheSavedGame () {
 		Play.Fresh();
-		Play.Save("gameSaved=1 level=3 curXP=250 minXP=200 maxXP=500 maxHealth=140 maxMana=120 credits=777 critMultiplier=2 generalPerkC=1 meteorPerkA=1");
+		Play.Save("gameSaved=1 level=3 curXP=250 minXP=200 maxXP=500 maxHealth=140 maxMana=120 credits=777 critMultiplier=2 generalPerkC=1 meteorPerkA=1 igniteLevel=2 meteorLevel=3");
 		string screen = Play.Run(0, "screen\nclick Continue\nwait 0.5");
 		PlayerPref stats = PlayerPref.Instance;
 		Assert.Contains("Button \"Continue\"", screen);
 		Assert.Equal(1, Application.loadedLevel);
-		Assert.Equal(new object[] { 3, 250, 140f, 120f, 777f, 1, 1 }, new object[] { stats.level, stats.curXP, stats.curHealth, stats.curMana, stats.credits, stats.generalPerkC, stats.meteorPerkA });
+		Assert.Equal(new object[] { 3, 250, 140f, 120f, 777f, 1, 1, 2, 3 }, new object[] { stats.level, stats.curXP, stats.curHealth, stats.curMana, stats.credits, stats.generalPerkC, stats.meteorPerkA, stats.igniteLevel, stats.meteorLevel });
 		Assert.False(stats.meteorLocked);
 		Assert.True(stats.sprintLocked);
 	}

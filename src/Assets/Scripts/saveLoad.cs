@@ -113,6 +113,14 @@ public class saveLoad : MonoBehaviour {
 
 		PlayerPref.Instance.credits = PlayerPrefs.GetInt("credits");
 
+		PlayerPref.Instance.meteorLevel = PlayerPrefs.GetInt("meteorLevel");
+		PlayerPref.Instance.sprintLevel = PlayerPrefs.GetInt("sprintLevel");
+		PlayerPref.Instance.tornadoLevel = PlayerPrefs.GetInt("tornadoLevel");
+		PlayerPref.Instance.igniteLevel = PlayerPrefs.GetInt("igniteLevel");
+		PlayerPref.Instance.pillarLevel = PlayerPrefs.GetInt("pillarLevel");
+		PlayerPref.Instance.firebreathLevel = PlayerPrefs.GetInt("firebreathLevel");
+		PlayerPref.Instance.plasmaLevel = PlayerPrefs.GetInt("plasmaLevel");
+		PlayerPref.Instance.meltdownLevel = PlayerPrefs.GetInt("meltdownLevel");
 
 
 		if (PlayerPref.Instance.level >= 2){
