@@ -46,6 +46,7 @@ public class UiTests {
 
 		screen = Play.Run(1, "set PlayerPref(Clone) PlayerPref.curXP 150\nwait 1\nscreen\nwait 3\nscreen");
 		Assert.Contains("DrawTexture \"tabButton\"", screen);
+		Assert.Contains("Box \"Spellbook\"", screen);
 		Assert.DoesNotContain("LEVEL 2!", screen.Substring(screen.LastIndexOf("mainUI")));
 	}
 
@@ -101,7 +102,7 @@ public class UiTests {
 
 	[Fact]
 	public void DeathEndsTheGameAndAgainLoadsTheSave () {
-		Play.Run(1, "set PlayerPref(Clone) PlayerPref.curHealth -1\nwait 0.1");
+		Play.Run(1, "set PlayerPref(Clone) PlayerPref.curHealth 0\nwait 0.1");
 		Assert.NotNull(GameObject.Find("deathExplosion(Clone)"));
 		Assert.All(GameObject.FindGameObjectsWithTag("particleCylinder"), c => Assert.False(c.GetComponent<ParticleSystem>().isPlaying));
 		Assert.False(GameObject.Find("Base HumanPelvis").renderer.enabled);

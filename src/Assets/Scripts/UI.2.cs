@@ -36,7 +36,7 @@ public partial class UI : MonoBehaviour {
 		healthBarLength = 320 / (PlayerPref.Instance.maxHealth/PlayerPref.Instance.curHealth);
 		XPBarLength = Screen.width / ((float)(PlayerPref.Instance.maxXP - PlayerPref.Instance.minXP) /((float)(PlayerPref.Instance.curXP - PlayerPref.Instance.minXP)));
 		
-		if(PlayerPref.Instance.curHealth < 0 && !Player.Instance.hasDied){
+		if(PlayerPref.Instance.curHealth <= 0 && !Player.Instance.hasDied){
 			Player.Instance.StartCoroutine("Death");
 			Screen.showCursor = true;
 			skillPause = true;

@@ -84,6 +84,7 @@ public class headsUp : MonoBehaviour {
 		TornadoPerksRect = new Rect(Screen.width/5 * 2, 120, 50, 50);
 		PillarPerksRect = new Rect(Screen.width/5 * 3, 120, 50, 50);
 		MeltdownPerksRect = new Rect(Screen.width/5 * 4, 120, 50, 50);
+		TABrect = new Rect(0, Screen.height - 340, 100, 30);
 		TABPicturerect = new Rect(0, Screen.height - 310, 100, 100);
 		spellsSelectionButtonRect = new Rect(Screen.width/2 - 255, 5, 65, 65);
 		perksSelectionButtonRect = new Rect(Screen.width/2, 5, 65, 65);
