@@ -85,6 +85,20 @@ public class ArenaTests {
 	}
 
 	[Fact]
+	public void EnemiesStillHurtFromLevelTwenty () {
+		Play.Fresh();
+		Play.Save("gameSaved=1 level=20 maxXP=20000 maxHealth=200 maxMana=100 critMultiplier=2");
+		Play.Run(0, "click Continue\nwait 0.1\nset Player Transform.position 60,1,-54\nwait 1.2");
+		Assert.Equal(200 - 200 * 0.2f, PlayerPref.Instance.curHealth);
+	}
+
+	[Fact]
+	public void HealthRegenerationStopsAtMaxHealth () {
+		Play.Run(1, "set PlayerPref(Clone) PlayerPref.generalPerkD 1\nwait 1");
+		Assert.Equal(100, PlayerPref.Instance.curHealth);
+	}
+
+	[Fact]
 	public void BoomerExplodesWithinSevenUnitsAndIsGone () {
 		string scene = Play.Run(1, "set Player Transform.position 60,1,-54\nwait 1.2\nscene");
 		Assert.Equal(100 - ArenaMaster.Instance.boomerDmg, PlayerPref.Instance.curHealth);

@@ -467,6 +467,8 @@ public class PlayerPref : MonoBehaviour {
 
 		if (generalPerkD == 1) {
 			curHealth = curHealth + (Time.deltaTime * (maxHealth * (0.01f)));
+			if (curHealth > maxHealth)
+				curHealth = maxHealth;
 		}
 
 

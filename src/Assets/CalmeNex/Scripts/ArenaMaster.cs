@@ -464,15 +464,15 @@ public class ArenaMaster : MonoBehaviour
             spawnPlaceNumber.Add(3);
             spawnPlaceNumber.Add(4);
 
-            int chosenSpawnNumber1 = spawnPlaceNumber[Random.Range(0, spawnPlaceNumber.Count - 1)];
+            int chosenSpawnNumber1 = spawnPlaceNumber[Random.Range(0, spawnPlaceNumber.Count)];
             spawnPlaceNumber.Remove(chosenSpawnNumber1);
-            int chosenSpawnNumber2 = spawnPlaceNumber[Random.Range(0, spawnPlaceNumber.Count - 1)];
+            int chosenSpawnNumber2 = spawnPlaceNumber[Random.Range(0, spawnPlaceNumber.Count)];
             spawnPlaceNumber.Remove(chosenSpawnNumber2);
-            int chosenSpawnNumber3 = spawnPlaceNumber[Random.Range(0, spawnPlaceNumber.Count - 1)];
+            int chosenSpawnNumber3 = spawnPlaceNumber[Random.Range(0, spawnPlaceNumber.Count)];
             spawnPlaceNumber.Remove(chosenSpawnNumber3);
-            int chosenSpawnNumber4 = spawnPlaceNumber[Random.Range(0, spawnPlaceNumber.Count - 1)];
+            int chosenSpawnNumber4 = spawnPlaceNumber[Random.Range(0, spawnPlaceNumber.Count)];
             spawnPlaceNumber.Remove(chosenSpawnNumber4);
-            int chosenSpawnNumber5 = spawnPlaceNumber[Random.Range(0, spawnPlaceNumber.Count - 1)];
+            int chosenSpawnNumber5 = spawnPlaceNumber[Random.Range(0, spawnPlaceNumber.Count)];
             spawnPlaceNumber.Remove(chosenSpawnNumber5);
 
             mobsToSpawn = 5;
@@ -597,7 +597,7 @@ public class ArenaMaster : MonoBehaviour
             spawnerDmg = Mathf.RoundToInt(PlayerPref.Instance.maxHealth * 0.02f) + Mathf.RoundToInt(wave * 0.1f);
             chargerDmg = Mathf.RoundToInt(PlayerPref.Instance.maxHealth * 0.05f);
         }
-        else if (PlayerPref.Instance.level < 20 && PlayerPref.Instance.level >= 10)
+        else
         {
             roamingBallDmg = Mathf.RoundToInt(PlayerPref.Instance.maxHealth / 5f);
             bitbotDmg = Mathf.RoundToInt(PlayerPref.Instance.maxHealth * 0.01f) + Mathf.RoundToInt(wave * 0.1f);
