@@ -120,7 +120,8 @@ public class objectHunt : MonoBehaviour {
 		{
 			Player.Instance.AddjustCurrentHealthPlayer(-ArenaMaster.Instance.objectHuntDmg, 13);
 		}
-		Spawn();
+		if (correctPickups < pickupsForWin)
+			Spawn();
 		
 	}
 	

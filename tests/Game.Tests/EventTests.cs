@@ -62,12 +62,13 @@ public class EventTests {
 	[Fact]
 	public void PartSearchEndsTheWaveAtTheFifthRightPiece () {
 		string start = Challenge + "wait 0.1\nset objectHunt(Clone) objectHunt.correctPickups 4\nwait 0.1\nscreen\n";
-		Play.Run(1, start, 1);
-		string piece = new[] { "", "blueSphere(Clone)", "redCube(Clone)", "greenCylinder(Clone)" }[objectHunt.Instance.chosenPickup];
-		string screen = Play.Run(1, start + MoveTo(piece) + "wait 0.1", 1);
-		Assert.Contains("Box \"Collect the BLUE SPHERE!\\n4/5 correct pickups\"", screen);
+		string[] pieces = { "blueSphere(Clone)", "redCube(Clone)", "greenCylinder(Clone)" };
+		Play.Run(1, start, 351);
+		string piece = pieces[objectHunt.Instance.chosenPickup - 1];
+		string screen = Play.Run(1, start + MoveTo(piece) + "wait 0.1", 351);
+		Assert.Contains("Box \"Collect the GREEN CYLINDER!\\n4/5 correct pickups\"", screen);
 		Assert.True(ArenaMaster.Instance.waveDone);
-		Assert.Null(GameObject.Find(piece));
+		Assert.All(pieces, p => Assert.Null(GameObject.Find(p)));
 		Assert.Equal(0, PlayerPref.Instance.onjectHuntHit);
 	}
 
