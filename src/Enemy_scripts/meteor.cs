@@ -14,7 +14,7 @@ public class Meteor : MonoBehaviour {
 		MeteorSpawn.Instance.meteorPresent = false;
 	}
 
-	void Update () {
+	void FixedUpdate () {
 
 		rigidbody.AddForce(0, -100, 0);
 

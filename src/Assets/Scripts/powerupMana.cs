@@ -23,7 +23,7 @@ public class powerupMana : MonoBehaviour
 				PlayerPref.Instance.curMana += manaValue;
 			Destroy (this.gameObject);
 		}
-		if (MeteorSpawn.Instance.meteorPresent && PlayerPref.Instance.meteorCollectLevel == 1)
+		else if (MeteorSpawn.Instance.meteorPresent && PlayerPref.Instance.meteorCollectLevel == 1)
 		{
 			Transform meteorPos = GameObject.FindWithTag ("meteorImpact").transform;
 			if (Vector3.Distance (this.transform.position, meteorPos.position) < collectDistance)

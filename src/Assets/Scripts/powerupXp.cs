@@ -17,7 +17,7 @@ public class powerupXp : MonoBehaviour {
 
 			PlayerPref.Instance.curXP = PlayerPref.Instance.curXP + xpValue;
 			Destroy(gameObject);
-
+			return;
 		}
 		
 		if (PlayerPref.Instance.tornadoDoubleXPLevel == 1 && UI.Instance.tornadoChosen) {
