@@ -53,10 +53,11 @@ public class Blink : MonoBehaviour {
 	        else {
 	            canUse = false;
 	            present = false;
-	            Destroy(GameObject.Find("blinkSphere(Clone)"));
+	            Transform sphere = GameObject.Find("blinkSphere(Clone)").transform;
+	            Destroy(sphere.gameObject);
 				Instantiate(blinkSphere, transform.position, transform.rotation);
 	            present = true;
-	            player.position = GameObject.Find("blinkSphere(Clone)").transform.position;
+	            player.position = sphere.position;
 	            PlayerPref.Instance.curMana-= manaCost;
 	            yield return new WaitForSeconds(cooldown);
 	            secondsToUse = cooldown;

@@ -1102,6 +1102,7 @@ public partial class UI : MonoBehaviour {
                                 Transform sword = GameObject.Find("Broadsword").transform;
                                 if (PlayerPref.Instance.generalPerkA == 0) {
                                     hammer.renderer.enabled = false;
+                                    Player.Instance.DeactivateHammer();
                                     sword.renderer.enabled = true;
                                     PlayerPref.Instance.generalPerkA = 1;
                                     PlayerPref.Instance.generalPerkB = 0;
@@ -1124,12 +1125,13 @@ public partial class UI : MonoBehaviour {
                                 Transform hammer = GameObject.Find("hammer").transform;
                                 if (PlayerPref.Instance.generalPerkB == 0) {
                                     sword.renderer.enabled = false;
-                                    Player.Instance.DeactivateHammer();
+                                    Player.Instance.DeactivateSword();
                                     hammer.renderer.enabled = true;
                                     PlayerPref.Instance.generalPerkB = 1;
                                     PlayerPref.Instance.generalPerkA = 0;
                                 } else {
                                     hammer.renderer.enabled = false;
+                                    Player.Instance.DeactivateHammer();
                                     PlayerPref.Instance.generalPerkB = 0;
                                 }
                             }

@@ -190,6 +190,13 @@ public class SpellTests {
 	}
 
 	[Fact]
+	public void MeltdownDeselectedWhileItLastsPlaysTheArenaBack () {
+		Play.Run(1, Set("meltdownPerkD", 1) + Unlock + Choose("meltdown") + Mana + "set Player meltdownSpell.meltdownDuration 35\npress 1\nwait 31\npress tab\n" + Click("meltdown") + "press tab\nwait 1");
+		Assert.Empty(UI.Instance.ChosenSpells);
+		Assert.InRange(arenaanimation.Instance.meltdown["meltdownAnimation"].time, 0.5f, 1.5f);
+	}
+
+	[Fact]
 	public void SpellKeyWithTooLittleManaCastsNothing () {
 		Play.Run(1, Choose("ignite") + Set("curMana", 10) + "press 1\nwait 0.5");
 		Assert.Equal(10, PlayerPref.Instance.curMana);
@@ -243,6 +250,17 @@ public class SpellTests {
 		Assert.Equal(Vector2.zero, hammerMatScroll.Instance.uvOffset);
 	}
 
+	[Theory]
+	[InlineData("rune1", "rune2")]
+	[InlineData("rune2", "rune1")]
+	[InlineData("rune2", "rune2b")]
+	public void WeaponRuneClickedWhileAWeaponIsActiveEndsIt (string rune, string then) {
+		Play.Run(1, Set("level", 10) + "press tab\nclick Runes\nclick " + rune + "\npress tab\n" + Set("chanceToActivateSword", 100)
+			+ "wait 1.2\nset Agressor(Clone) EnemyAgressor.curHealth 0\nwait 0.1\npress tab\nclick " + then + "\npress tab");
+		Assert.True(Player.Instance.swordOff && Player.Instance.hammerOff);
+		Assert.Equal(0, PlayerPref.Instance.swordDamage);
+	}
+
 	[Fact]
 	public void HeatEngineRuneBlastsThreeTimes () {
 		string output = Play.Run(1, Set("ignitePerkC", 1) + Choose("ignite") + Foe(10) + "press 1\nwait 1\nscene");
@@ -270,6 +288,13 @@ public class SpellTests {
 	}
 
 	[Fact]
+	public void JumpRuneBoltJumpsOnAfterACriticalHit () {
+		Play.Run(1, Set("fireboltPerkA", 1) + Set("FireboltcritChance", 100) + "set Player Transform.eulerAngles 0,0,0\n" + Foe(10)
+			+ "set boomer(Clone) Transform.position 0,1,20\nset boomer(Clone) enemyBoomer.maxHealth 1000\nset boomer(Clone) enemyBoomer.curHealth 1000\npress mouse 0\nwait 3", 6);
+		Assert.True(Lost() + 1000 - GameObject.Find("boomer(Clone)").GetComponent<enemyBoomer>().curHealth > 2 * -PlayerPref.Instance.Fireboltdamage);
+	}
+
+	[Fact]
 	public void RushRuneLeavesATrailOfFire () {
 		string output = Play.Run(1, Set("sprintPerkA", 1) + Choose("sprint") + Mana + "press 1\nhold w 1\nscene");
 		Assert.InRange(output.Split('\n').Count(l => l.StartsWith("blazingTrail(Clone)")), 10, 13);
@@ -279,6 +304,14 @@ public class SpellTests {
 	public void UproarRuneGrowsFirebreathDamage () {
 		Play.Run(1, Set("firebreathPerkB", 1) + Choose("firebreath") + Foe(5) + "hold mouse 1 2");
 		Assert.True(Lost() > 30 * 10);
+	}
+
+	[Fact]
+	public void ChainReactionRuneBlastsWithTheDamageOfNow () {
+		Play.Run(1, Set("firebreathPerkA", 1) + Choose("firebreath") + Foe(5) + "wait 1\n" + Set("damage", 10) + "wait 0.5\nset boomer(Clone) Transform.position 0,1,19\nset boomer(Clone) enemyBoomer.maxHealth 1000\nset boomer(Clone) enemyBoomer.curHealth 1000\n"
+			+ "set Agressor(Clone) EnemyAgressor.curHealth 1\nhold mouse 1 0.1");
+		Assert.Null(GameObject.Find("Agressor(Clone)"));
+		Assert.Equal(1000 - 60, GameObject.Find("boomer(Clone)").GetComponent<enemyBoomer>().curHealth);
 	}
 
 	[Fact]
@@ -293,6 +326,12 @@ public class SpellTests {
 	public void HurricanesRuneShootsMiniTornadoes () {
 		string output = Play.Run(1, Set("tornadoPerkC", 1) + Choose("tornado") + Mana + "press 1\nwait 1.2\nscene");
 		Assert.Contains("boomMiniTornado(Clone)", output);
+	}
+
+	[Fact]
+	public void RoamingRuneSendsMiniTornadoesAmongEnemies () {
+		string output = Play.Run(1, Set("tornadoPerkD", 1) + Choose("tornado") + Foe(8) + "press 1\nwait 1.1\nscene\nwait 1");
+		Assert.Contains("roamingMiniTornado(Clone)", output);
 	}
 
 	[Fact]

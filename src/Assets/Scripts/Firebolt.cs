@@ -63,6 +63,8 @@ public class Firebolt : MonoBehaviour {
 				
 				//MANA BACK ON CRIT
 				PlayerPref.Instance.curMana += PlayerPref.Instance.fireboltManaBackOnCrit;
+				travelTime = 0;
+				foundTarget = false;
 				
 				//Spread damage to next target
 				if (PlayerPref.Instance.fireboltPerkA == 1) {

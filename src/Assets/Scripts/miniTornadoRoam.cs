@@ -171,7 +171,9 @@ public class miniTornadoRoam : MonoBehaviour {
 	
 	IEnumerator damage() {
 		while (true) {
-		
+			damageData.Add(Mathf.RoundToInt (tornadoSpawn.Instance.damage/2));
+			damageData.Add(0);
+			damageData.Add(8);
 
 			gos = GameObject.FindGameObjectsWithTag("Enemy");
 			
@@ -200,8 +202,8 @@ public class miniTornadoRoam : MonoBehaviour {
 						}
 				}
 			}
-			yield return new WaitForSeconds(1);
 			damageData.Clear();
+			yield return new WaitForSeconds(1);
 		}
 	}
 		

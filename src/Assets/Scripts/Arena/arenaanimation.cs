@@ -24,6 +24,7 @@ public class arenaanimation : MonoBehaviour {
 		{
 			if(meltdownActive)
 			{
+				meltdownActive = false;
 				StartCoroutine("mechanicalMeltdownReverse");
 			}
 		}

@@ -172,6 +172,7 @@ public class Firebreath : MonoBehaviour {
 		}
 
 		if(PlayerPref.Instance.firebreathPerkA == 1){
+			chainReactionDamageData.Clear();
 			if(rolledNumber < critChance){
 				chainReactionDamageData.Add(damage * 3 * critMultiplier);
 				chainReactionDamageData.Add(1);
@@ -185,6 +186,7 @@ public class Firebreath : MonoBehaviour {
 		}
 
 		if(PlayerPref.Instance.firebreathPerkC == 1){
+			smallBlastDamageData.Clear();
 			if(rolledNumber < critChance){
 				smallBlastDamageData.Add(damage * critMultiplier);
 				smallBlastDamageData.Add(1);
