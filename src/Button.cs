@@ -14,6 +14,7 @@ public class Button : MonoBehaviour {
     float spawnRate = 0.5f;
     float speedCooldown = 4.0f;
     float colorCooldown = 0.3f;
+    int megaJumps = 0;
 
 	// Use this for initialization
 	void Start () {
@@ -78,8 +79,10 @@ public class Button : MonoBehaviour {
 
 	IEnumerator MegaJump() {
 		TP_Motor.Instance.JumpSpeed = 20.0f;
+        megaJumps++;
         yield return new WaitForSeconds(5);
-        TP_Motor.Instance.JumpSpeed = 10.0f;
+        if (--megaJumps == 0)
+            TP_Motor.Instance.JumpSpeed = 10.0f;
     }
 
     void ChangeColor()

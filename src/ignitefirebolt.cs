@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
+using System.Linq;
 
 public class IgniteFirebolt : MonoBehaviour {
 
@@ -67,7 +68,7 @@ public class IgniteFirebolt : MonoBehaviour {
 	}
 	
 	private void Destroy(){
-		Destroy(this.gameObject); foreach (Transform child in transform) {
+		Destroy(this.gameObject); foreach (Transform child in transform.Cast<Transform>().ToList()) {
 			child.parent = null;
 			child.gameObject.AddComponent("fireboltUnparentDestroy");
 

@@ -471,14 +471,14 @@ public class Player : MonoBehaviour
 		rolledNumber = Random.Range (0, 100);
 		if (rolledNumber < PlayerPref.Instance.critChance)
 		{
-			int critDamage = Mathf.RoundToInt(PlayerPref.Instance.Fireboltdamage / 3) * PlayerPref.Instance.critMultiplier; //to not apply to list, add list after
+			int critDamage = Mathf.RoundToInt(PlayerPref.Instance.Fireboltdamage / 3f) * PlayerPref.Instance.critMultiplier; //to not apply to list, add list after
 			fireboltSmallBoom.Add(critDamage); //damage
 			fireboltSmallBoom.Add (1); //bool crit
 			fireboltSmallBoom.Add (1); //num projectiles
 		}
 		else
 		{
-			fireboltSmallBoom.Add (Mathf.RoundToInt(PlayerPref.Instance.Fireboltdamage / 3)); //damage
+			fireboltSmallBoom.Add (Mathf.RoundToInt(PlayerPref.Instance.Fireboltdamage / 3f)); //damage
 			fireboltSmallBoom.Add (0); //bool crit
 			fireboltSmallBoom.Add (1); //num projectiles
 		}

@@ -163,6 +163,7 @@ public class miniTornadoRoam : MonoBehaviour {
 						}
 				}
 			}
+		damageData.Clear();
 		}
 		
 		

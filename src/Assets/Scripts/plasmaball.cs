@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Collections;
+using System.Linq;
 
 public class plasmaball : MonoBehaviour
 {
@@ -119,7 +120,7 @@ public class plasmaball : MonoBehaviour
     }
     void Unparent()
     {
-        foreach (Transform child in transform)
+        foreach (Transform child in transform.Cast<Transform>().ToList())
         {
             child.parent = null;
             Destroy(child.gameObject, 1);

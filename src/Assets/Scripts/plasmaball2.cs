@@ -1,4 +1,5 @@
 using UnityEngine;
+using System.Linq;
 
 public class plasmaball2 : MonoBehaviour
 {
@@ -112,7 +113,7 @@ public class plasmaball2 : MonoBehaviour
     }
     void Unparent()
     {
-        foreach (Transform child in transform)
+        foreach (Transform child in transform.Cast<Transform>().ToList())
         {
             child.parent = null;
             Destroy(child.gameObject, 1);

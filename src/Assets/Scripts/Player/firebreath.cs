@@ -86,7 +86,7 @@ public class Firebreath : MonoBehaviour {
 			time = 0f;
 		}
 
-		if(Input.GetButtonUp("Fire2") && UI.Instance.firebreathChosen){
+		if(Input.GetButtonUp("Fire2") || !UI.Instance.firebreathChosen){
 			castingFireBreath = false;
 			time = 0f;
 		}

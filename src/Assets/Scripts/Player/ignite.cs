@@ -104,6 +104,11 @@ public class Ignite : MonoBehaviour {
 			Transform plane = Instantiate(pentaPlane, transform.position, transform.rotation) as Transform;
 		}
 
+		//- deduct mana first
+		if(Player.Instance.hammerOff){
+			PlayerPref.Instance.curMana -= manaCost;
+		}
+
 		if(PlayerPref.Instance.ignitePerkC == 1){
 			igniteOn = true;
 		}
@@ -116,10 +121,6 @@ public class Ignite : MonoBehaviour {
 	
 			igniteOn = true;
 			int rolledNumber = Random.Range(0, 100);
-			//- deduct mana first
-			if(Player.Instance.hammerOff){
-				PlayerPref.Instance.curMana -= manaCost;
-			}
 			
 
 			GameObject[] ignitePoints = GameObject.FindGameObjectsWithTag("ignitepoint");

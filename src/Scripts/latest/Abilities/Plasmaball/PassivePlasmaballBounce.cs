@@ -34,6 +34,6 @@ public class PassivePlasmaballBounce : MonoBehaviour {
 
     private void Destroy(){
         Instantiate(boom, transform.position, transform.rotation);
-        Destroy(this.gameObject, 5f);
+        Destroy(this.gameObject);
     }
 }
