@@ -163,6 +163,7 @@ public class miniTornadoRoam : MonoBehaviour {
 						}
 				}
 			}
+		damageData.Clear();
 		}
 		
 		
@@ -171,7 +172,9 @@ public class miniTornadoRoam : MonoBehaviour {
 	
 	IEnumerator damage() {
 		while (true) {
-		
+			damageData.Add(Mathf.RoundToInt (tornadoSpawn.Instance.damage/2));
+			damageData.Add(0);
+			damageData.Add(8);
 
 			gos = GameObject.FindGameObjectsWithTag("Enemy");
 			
@@ -200,8 +203,8 @@ public class miniTornadoRoam : MonoBehaviour {
 						}
 				}
 			}
-			yield return new WaitForSeconds(1);
 			damageData.Clear();
+			yield return new WaitForSeconds(1);
 		}
 	}
 		
