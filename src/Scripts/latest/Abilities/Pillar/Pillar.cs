@@ -182,7 +182,7 @@ public class Pillar : MonoBehaviour {
 		Collider[] hitColliders = Physics.OverlapSphere(transform.position, 25f);
 
 		foreach (Collider hit in hitColliders) {
-			hit.SendMessageUpwards("Stun", 3, SendMessageOptions.DontRequireReceiver);
+			hit.SendMessageUpwards("Stun", 3f, SendMessageOptions.DontRequireReceiver);
 		}
 
 		Instantiate(stunBoom, transform.position, transform.rotation);
