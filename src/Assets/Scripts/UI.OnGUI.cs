@@ -911,7 +911,7 @@ public partial class UI : MonoBehaviour {
 
                         GUI.Box(new Rect(PerkMousePosition.x + 10, PerkMousePosition.y + 10, 200, 200), UpdateTooltips("ignite", PlayerPref.Instance.igniteLevel), tooltip);
                     } else {
-                        ignitePizzaSlice.Instance.mouseAbovePizzaSlice = false; ;
+                        ignitePizzaSlice.Instance.mouseAbovePizzaSlice = false;
                     }
                 } else {
                     if (igniteButton.Contains(Event.current.mousePosition)) {

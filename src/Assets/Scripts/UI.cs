@@ -387,6 +387,4 @@ public partial class UI : MonoBehaviour {
 	string meltdownCurrencyName;
 	string meltdownStopName;
 	string meltdownNegateName;
-	
-	static Dictionary<string, int> ch;
 }
