@@ -397,8 +397,7 @@ public class EnemyAgressor : MonoBehaviour {
 
 	private float changeFontSize() {
 		
-		float s = Mathf.Lerp(0, 2, 1);
-		return s;
+		return Mathf.Lerp(0, 2, 1);
 		
 	}
 

@@ -553,8 +553,7 @@ public class enemyBoomer : MonoBehaviour {
 	#region What does Change Font Size do??
 	//used for animation fade in xp/credit text
 	float changeFontSize(){
-		float c = Mathf.Lerp(0,2,1);
-		return c;
+		return Mathf.Lerp(0,2,1);
 	}
 	#endregion
 

@@ -518,8 +518,7 @@ public class EnemyTank : MonoBehaviour
 	
 	private float changeFontSize()
 	{
-		float variableSize = Mathf.Lerp(0.0f, 2.0f, 1.0f);
-		return(variableSize);
+		return Mathf.Lerp(0.0f, 2.0f, 1.0f);
 	}
 	
 	private IEnumerator damagetextScale()
