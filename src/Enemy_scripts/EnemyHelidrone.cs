@@ -125,8 +125,7 @@ public class EnemyHelidrone : MonoBehaviour {
 		if(MeteorSpawn.Instance.meteorPresent){
 			meteorHitOnce = false;
 			Transform meteorImpact = GameObject.FindWithTag("meteorImpact").transform;
-			float tempDistance = Vector3.Distance(transform.position, meteorImpact.position);
-			meteorRange = tempDistance < 20f;
+			meteorRange = Vector3.Distance(transform.position, meteorImpact.position) < 20f;
 		}
 
 

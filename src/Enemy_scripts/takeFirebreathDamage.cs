@@ -13,8 +13,7 @@ public class takeFirebreathDamage : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		float tempDistance = Vector3.Distance(firebreathPoint.position, transform.position);
-		if (tempDistance > range ){
+		if (Vector3.Distance(firebreathPoint.position, transform.position) > range ){
 			
 		}
 	}

@@ -152,8 +152,7 @@ public class enemySpawner : MonoBehaviour {
 		
 		
 		
-		Transform chosen = PickUpList[0];
-		chosenPowerup = chosen;
+		chosenPowerup = PickUpList[0];
 	
 	}
 	
