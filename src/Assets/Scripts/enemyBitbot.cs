@@ -316,7 +316,7 @@ public class enemyBitbot : MonoBehaviour {
 	{
 		if(critBinary == 0)
 		{
-			DamageText.damage = message.ToString();
+			DamageText.damage = message;
 			Instantiate(DamageText, damageTextSpawn.position, damageTextSpawn.rotation);
 		}
 		else

@@ -405,7 +405,7 @@ public class enemyBoomer : MonoBehaviour {
 	void DisplayDamage(string message, int critBinary){
 
 		if(critBinary == 0){
-			DamageText.damage = message.ToString(); //+ "" casts it to a string
+			DamageText.damage = message;
 			Instantiate(DamageText,damageTextSpawn.position, damageTextSpawn.rotation);
 		}
 		else{
