@@ -199,8 +199,8 @@ public class EnemyTank : MonoBehaviour
 		if (ArenaMaster.Instance.manaBurnersToSpawn > 0)
 		{
 			--ArenaMaster.Instance.manaBurnersToSpawn;
-			Transform mB = Instantiate(this.manaBurnGraphic, enchantSpot.position, enchantSpot.rotation) as Transform;
-			mB.transform.parent = this.enchantSpot.transform;
+			Transform manaBurnerSpawn = Instantiate(this.manaBurnGraphic, enchantSpot.position, enchantSpot.rotation) as Transform;
+			manaBurnerSpawn.transform.parent = this.enchantSpot.transform;
 			enchants.Add("MANA BURNER");
 			++numberOfEnchants;
 			isManaBurner = true;
@@ -213,8 +213,8 @@ public class EnemyTank : MonoBehaviour
 		if (ArenaMaster.Instance.extraSpeedToSpawn > 0)
 		{
 			--ArenaMaster.Instance.extraSpeedToSpawn;
-			Transform eXSpd = Instantiate(this.extraSpeedGraphic, enchantSpot.position, enchantSpot.rotation) as Transform;
-			eXSpd.transform.parent = this.enchantSpot.transform;
+			Transform extraSpeedSpawn = Instantiate(this.extraSpeedGraphic, enchantSpot.position, enchantSpot.rotation) as Transform;
+			extraSpeedSpawn.transform.parent = this.enchantSpot.transform;
 			enchants.Add("EXTRA SPEED");
 			++numberOfEnchants;
 			isExtraSpeed = true;
@@ -223,8 +223,8 @@ public class EnemyTank : MonoBehaviour
 		if (ArenaMaster.Instance.enforcersSpeedToSpawn > 0)
 		{
 			--ArenaMaster.Instance.enforcersSpeedToSpawn;
-			Transform eNf = Instantiate(this.enforcerGraphic, enchantSpot.position, enchantSpot.rotation) as Transform;
-			eNf.transform.parent = this.enchantSpot.transform;
+			Transform enforcerSpawn = Instantiate(this.enforcerGraphic, enchantSpot.position, enchantSpot.rotation) as Transform;
+			enforcerSpawn.transform.parent = this.enchantSpot.transform;
 			curHealth = curHealth * 2.0f;
 			maxHealth = maxHealth * 2;
 			enchants.Add("ENFORCER");
@@ -235,8 +235,8 @@ public class EnemyTank : MonoBehaviour
 		if (ArenaMaster.Instance.mineLayerToSpawn > 0)
 		{
 			--ArenaMaster.Instance.mineLayerToSpawn;
-			Transform gMine = Instantiate(MineLayerGraphic, enchantSpot.position, enchantSpot.rotation) as Transform;
-			gMine.transform.parent = this.enchantSpot.transform;
+			Transform mineLayerSpawn = Instantiate(MineLayerGraphic, enchantSpot.position, enchantSpot.rotation) as Transform;
+			mineLayerSpawn.transform.parent = this.enchantSpot.transform;
 			InvokeRepeating("layMine", 3.0f, 5.0f);
 			enchants.Add("MINELAYER");
 			++numberOfEnchants;
@@ -246,8 +246,8 @@ public class EnemyTank : MonoBehaviour
 		if (ArenaMaster.Instance.overloadedToSpawn > 0)
 		{
 			--ArenaMaster.Instance.overloadedToSpawn;
-			Transform overDmg = Instantiate(overloadedGraphic, enchantSpot.position, enchantSpot.rotation) as Transform;
-			overDmg.transform.parent = this.enchantSpot.transform;
+			Transform overloadedSpawn = Instantiate(overloadedGraphic, enchantSpot.position, enchantSpot.rotation) as Transform;
+			overloadedSpawn.transform.parent = this.enchantSpot.transform;
 			damage = damage * 2;
 			enchants.Add("OVERLOADED");
 			++numberOfEnchants;
