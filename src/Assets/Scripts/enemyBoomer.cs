@@ -405,7 +405,7 @@ public class enemyBoomer : MonoBehaviour {
 	void DisplayDamage(string message, int critBinary){
 
 		if(critBinary == 0){
-			DamageText.damage = message.ToString(); //+ "" casts it to a string
+			DamageText.damage = message;
 			Instantiate(DamageText,damageTextSpawn.position, damageTextSpawn.rotation);
 		}
 		else{
@@ -553,8 +553,7 @@ public class enemyBoomer : MonoBehaviour {
 	#region What does Change Font Size do??
 	//used for animation fade in xp/credit text
 	float changeFontSize(){
-		float c = Mathf.Lerp(0,2,1);
-		return c;
+		return Mathf.Lerp(0,2,1);
 	}
 	#endregion
 
