@@ -1,6 +1,6 @@
 using UnityEngine;
 
 // define a bipedal rig
-public class @Biped : MonoBehaviour
+public class Biped : MonoBehaviour
 {
 }
