@@ -33,7 +33,7 @@ public class plasmaball2 : MonoBehaviour
             if (!plasmarang)
             {
                 lifetime -= Time.deltaTime;
-                transform.position += transform.forward * (float)speed;
+                transform.position += transform.forward * speed;
             }
             else
             {
