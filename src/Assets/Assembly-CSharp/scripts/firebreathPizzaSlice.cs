@@ -30,8 +30,8 @@ public class firebreathPizzaSlice : MonoBehaviour
 	{
 		if (mouseAbovePizzaSlice)
 		{
-			UI.Instance.firebreathButtonWidth = 100 + (0.2f) * UI.Instance.screenMiddleDistanceToMouse;
-			UI.Instance.firebreathButtonHeight = 100 + (0.2f) * UI.Instance.screenMiddleDistanceToMouse;
+			UI.Instance.firebreathButtonWidth = 100 + 0.2f * UI.Instance.screenMiddleDistanceToMouse;
+			UI.Instance.firebreathButtonHeight = 100 + 0.2f * UI.Instance.screenMiddleDistanceToMouse;
 		}
 		else
 		{

@@ -30,8 +30,8 @@ public class ignitePizzaSlice : MonoBehaviour
 	{
 		if (mouseAbovePizzaSlice)
 		{
-			UI.Instance.igniteButtonWidth = 100 + (0.2f) * UI.Instance.screenMiddleDistanceToMouse;
-			UI.Instance.igniteButtonHeight = 100 + (0.2f) * UI.Instance.screenMiddleDistanceToMouse;
+			UI.Instance.igniteButtonWidth = 100 + 0.2f * UI.Instance.screenMiddleDistanceToMouse;
+			UI.Instance.igniteButtonHeight = 100 + 0.2f * UI.Instance.screenMiddleDistanceToMouse;
 		}
 		else
 		{

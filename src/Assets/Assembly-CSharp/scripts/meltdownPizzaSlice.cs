@@ -30,8 +30,8 @@ public class meltdownPizzaSlice : MonoBehaviour
 	{
 		if (mouseAbovePizzaSlice)
 		{
-			UI.Instance.meltdownButtonWidth = 100 + (0.2f) * UI.Instance.screenMiddleDistanceToMouse;
-			UI.Instance.meltdownButtonHeight = 100 + (0.2f) * UI.Instance.screenMiddleDistanceToMouse;
+			UI.Instance.meltdownButtonWidth = 100 + 0.2f * UI.Instance.screenMiddleDistanceToMouse;
+			UI.Instance.meltdownButtonHeight = 100 + 0.2f * UI.Instance.screenMiddleDistanceToMouse;
 		}
 		else
 		{

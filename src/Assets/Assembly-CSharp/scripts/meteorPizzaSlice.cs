@@ -30,8 +30,8 @@ public class meteorPizzaSlice : MonoBehaviour
 	{
 		if (mouseAbovePizzaSlice)
 		{
-			UI.Instance.meteorButtonWidth = 100 + (0.2f) * UI.Instance.screenMiddleDistanceToMouse;
-			UI.Instance.meteorButtonHeight = 100 + (0.2f) * UI.Instance.screenMiddleDistanceToMouse;
+			UI.Instance.meteorButtonWidth = 100 + 0.2f * UI.Instance.screenMiddleDistanceToMouse;
+			UI.Instance.meteorButtonHeight = 100 + 0.2f * UI.Instance.screenMiddleDistanceToMouse;
 		}
 		else
 		{

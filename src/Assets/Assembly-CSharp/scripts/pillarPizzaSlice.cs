@@ -30,8 +30,8 @@ public class pillarPizzaSlice : MonoBehaviour
 	{
 		if (mouseAbovePizzaSlice)
 		{
-			UI.Instance.pillarButtonWidth = 100 + (0.2f) * UI.Instance.screenMiddleDistanceToMouse;
-			UI.Instance.pillarButtonHeight = 100 + (0.2f) * UI.Instance.screenMiddleDistanceToMouse;
+			UI.Instance.pillarButtonWidth = 100 + 0.2f * UI.Instance.screenMiddleDistanceToMouse;
+			UI.Instance.pillarButtonHeight = 100 + 0.2f * UI.Instance.screenMiddleDistanceToMouse;
 		}
 		else
 		{
