@@ -186,8 +186,8 @@ public class MeteorSpawn : MonoBehaviour {
 		rolledNumber = Random.Range(0, 100);
 
 		if (rolledNumber < critChance) {
-            int a = damage * PlayerPref.Instance.critMultiplier;
-            damageData.Add(a);
+            int critDamage = damage * PlayerPref.Instance.critMultiplier;
+            damageData.Add(critDamage);
             damageData.Add(1);
             damageData.Add(3);
 

@@ -76,8 +76,8 @@ public class pillarSpawn : MonoBehaviour {
 		damage = -Mathf.RoundToInt(PlayerPref.Instance.baseDamage * 3);
 
 		if (rolledNumber < PlayerPref.Instance.critChance) {
-			int a = damage * PlayerPref.Instance.critMultiplier;
-			damageData.Add(a);
+			int critDamage = damage * PlayerPref.Instance.critMultiplier;
+			damageData.Add(critDamage);
 			damageData.Add(1);
 			damageData.Add(3);
 		} else {
@@ -100,8 +100,8 @@ public class pillarSpawn : MonoBehaviour {
 		damage = -Mathf.RoundToInt(PlayerPref.Instance.baseDamage * 10);
 		
 		if (rolledNumber < PlayerPref.Instance.critChance) {
-			int a = damage * PlayerPref.Instance.critMultiplier;
-			BigDamageData.Add(a);
+			int critDamage = damage * PlayerPref.Instance.critMultiplier;
+			BigDamageData.Add(critDamage);
 			BigDamageData.Add(1);
 			BigDamageData.Add(3);
 		} else {
