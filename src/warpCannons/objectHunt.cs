@@ -59,15 +59,15 @@ public class objectHunt : MonoBehaviour {
 		
 		GameObject blueSphere = GameObject.Find("blueSphere(Clone)");
 		Destroy(blueSphere);
-		GameObject yellowCylinder = GameObject.Find("greenCylinder(Clone)");
-		Destroy(yellowCylinder);
+		GameObject greenCylinder = GameObject.Find("greenCylinder(Clone)");
+		Destroy(greenCylinder);
 		GameObject redCube = GameObject.Find("redCube(Clone)");
 		Destroy(redCube);
 		
 		if (GameObject.Find("blueSphere(Clone)")!=null)
 		{
 		Instantiate(explosion,blueSphere.transform.position,transform.rotation);
-		Instantiate(explosion,yellowCylinder.transform.position,transform.rotation);
+		Instantiate(explosion,greenCylinder.transform.position,transform.rotation);
 		Instantiate(explosion,redCube.transform.position,transform.rotation);
 		}
 		
@@ -154,16 +154,16 @@ public class objectHunt : MonoBehaviour {
 		
 		GameObject blueSphere = GameObject.Find("blueSphere(Clone)");
 		GameObject redCube = GameObject.Find("redCube(Clone)");
-		GameObject yellowCylinder = GameObject.Find("greenCylinder(Clone)");
+		GameObject greenCylinder = GameObject.Find("greenCylinder(Clone)");
 		
 		Instantiate(explosion,redCube.transform.position,transform.rotation);
 		Instantiate(explosion,blueSphere.transform.position,transform.rotation);
-		Instantiate(explosion,yellowCylinder.transform.position,transform.rotation);
+		Instantiate(explosion,greenCylinder.transform.position,transform.rotation);
 		
 		
 		Destroy(blueSphere);
 		Destroy(redCube);
-		Destroy(yellowCylinder);
+		Destroy(greenCylinder);
 		ArenaMaster.Instance.waveDone = true;
 		Destroy(gameObject);
 		
